@@ -1,0 +1,143 @@
+using BuildingBlocks.EFCore;
+using BuildingBlocks.GrpcStructureDemo.Models;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.Extensions.Logging;
+
+namespace BuildingBlocks.StructureDemo;
+
+[ApiController]
+[Route("api/grpc-structure")]
+public class GrpcStructureController : ControllerBase
+{
+    private readonly ILogger<GrpcStructureController> _logger;
+    private readonly AppDbContextBase _context;
+    public GrpcStructureController(
+        ILogger<GrpcStructureController> logger,
+        IDbContext context)
+    {
+        // The cast yields null when the injected IDbContext is not an AppDbContextBase, and Scan
+        // then throws.
+        _context = context as AppDbContextBase;
+        _logger = logger;
+    }
+
+    [HttpGet("models/{module}")]
+    public IActionResult GetAllModels(string module)
+    {
+        try
+        {
+            // The scanner is static, so the context is set again before every request.
+            GrpcModelScanner.SetContext(_context);
+            var models = GrpcModelScanner.Scan(module);
+            return Ok(new
+            {
+                Success = true,
+                Count = models.Count,
+                Models = models
+            });
+        }
+        catch (Exception ex)
+        {
+            _logger.LogError(ex, "Error scanning models");
+            // Any error, including a missing context, is returned as a 500 that carries the
+            // exception message.
+            return StatusCode(500, new
+            {
+                Success = false,
+                Error = "Error scanning models",
+                Details = ex.Message
+            });
+        }
+    }
+
+    /// <summary>
+    /// Always answers with Success true and an empty Services list, because nothing is ever added
+    /// to services.
+    /// </summary>
+    [HttpGet("{module}/services")]
+    public IActionResult GetAllServices(string module)
+    {
+        try
+        {
+            var services = new List<ServiceDescription>();
+
+            // Tìm tất cả các base service classes đã được generate
+            var assemblies = SafeTypeLoader.GetRelevantAssemblies(module);
+            foreach (var assembly in assemblies)
+            {
+                try
+                {
+                    // Generated gRPC service bases are picked out by the "Base" name suffix.
+                    var serviceBaseTypes = assembly.GetTypes()
+                        .Where(t => t.Name.EndsWith("Base") && t.IsClass);
+
+                    foreach (var baseType in serviceBaseTypes)
+                    {
+                    }
+                }
+                catch (Exception ex)
+                {
+                    // A failing assembly is logged and skipped without failing the request.
+                    _logger.LogWarning(ex, $"Error scanning assembly {assembly.FullName}");
+                }
+            }
+
+            return Ok(new
+            {
+                Success = true,
+                Count = services.Count,
+                Services = services
+            });
+        }
+        catch (Exception ex)
+        {
+            _logger.LogError(ex, "Error scanning services");
+            return StatusCode(500, new
+            {
+                Success = false,
+                Error = "Error scanning services",
+                Details = ex.Message
+            });
+        }
+    }
+
+    [HttpGet("services/{serviceName}")]
+    public IActionResult GetServiceStructure(string serviceName)
+    {
+        try
+        {
+            // For example, serviceName "Orders" looks for a class named "OrdersBase", compared
+            // case-insensitively.
+            var baseTypeName = $"{serviceName}Base";
+
+            // Searches every loaded non-framework assembly, not only one module.
+            var baseType = SafeTypeLoader.GetAllTypes()
+                .FirstOrDefault(t => t.Name.Equals(baseTypeName, StringComparison.OrdinalIgnoreCase) && t.IsClass);
+
+            if (baseType == null)
+            {
+                return NotFound(new
+                {
+                    Success = false,
+                    Error = $"Service base '{baseTypeName}' not found"
+                });
+            }
+
+            // A found service reports only Success true; no structure is returned.
+            return Ok(new
+            {
+                Success = true
+            });
+        }
+        catch (Exception ex)
+        {
+            _logger.LogError(ex, $"Error getting service {serviceName}");
+            return StatusCode(500, new
+            {
+                Success = false,
+                Error = $"Error getting service {serviceName}",
+                Details = ex.Message
+            });
+        }
+    }
+}

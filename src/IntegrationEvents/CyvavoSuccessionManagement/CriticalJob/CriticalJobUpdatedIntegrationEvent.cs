@@ -1,0 +1,23 @@
+#nullable enable
+
+using BuildingBlocks.EventBus.Attr;
+using BuildingBlocks.EventBus.Events;
+using Query.Contracts.Queries;
+
+namespace BuildingBlocks.ServiceContracts.IntegrationEvents.CyvavoSuccessionManagement.CriticalJob;
+
+/// <summary>
+/// Critical Job update success Integration Event
+/// </summary>
+/// <param name="Id">Id of the updated Critical Job. The <see cref="CriticalJobResponse"/></param>
+/// <param name="ReasonId">Reason of the updated Critical Job. The <see cref="CriticalJobResponse"/></param>
+/// <param name="JobTitleId">Job Title of the updated Critical Job. The <see cref="CriticalJobResponse"/></param>
+/// <param name="SelectSuccessor">Select Successor of the updated Critical Job. The <see cref="CriticalJobResponse"/></param>
+/// <param name="CriticalPosition">Critical Position of the updated Critical Job. The <see cref="CriticalJobResponse"/></param>
+[EventName("CyvavoSuccessionManagement." + nameof(CriticalJobUpdatedIntegrationEvent))]
+public record CriticalJobUpdatedIntegrationEvent(string Id,
+	string? CriticalPosition,
+	string? SelectSuccessor,
+	Guid? ReasonId,
+	Guid? JobTitleId)
+	: IntegrationEvent;

@@ -1,0 +1,13 @@
+using BuildingBlocks.EventBus.Attr;
+using BuildingBlocks.EventBus.Events;
+using BuildingBlocks.ServiceContracts.Constants;
+using BuildingBlocks.ServiceContracts.IntegrationEvents.Common;
+
+namespace BuildingBlocks.ServiceContracts.IntegrationEvents.HelpDesk.Modes;
+
+/// <summary>
+/// Name and Description are both strings, so swapped arguments go unnoticed by the compiler.
+/// </summary>
+[EventName("HelpDesk." + nameof(ModesCreatedIntegrationEvent))]
+public record ModesCreatedIntegrationEvent(string Id, string Name, string Description)
+  : IntegrationEvent;

@@ -1,0 +1,13 @@
+using BuildingBlocks.EventBus.Attr;
+using BuildingBlocks.EventBus.Events;
+using BuildingBlocks.ServiceContracts.Constants;
+using BuildingBlocks.ServiceContracts.IntegrationEvents.Common;
+
+namespace BuildingBlocks.ServiceContracts.IntegrationEvents.HelpDesk.Notes;
+
+/// <summary>
+/// A deleted note still carries its Description, matching the created and updated shapes.
+/// </summary>
+[EventName("HelpDesk." + nameof(NotesDeletedIntegrationEvent))]
+public record NotesDeletedIntegrationEvent(string Id, string Description)
+  : IntegrationEvent;

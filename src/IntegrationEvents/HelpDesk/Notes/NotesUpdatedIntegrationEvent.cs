@@ -1,0 +1,13 @@
+using BuildingBlocks.EventBus.Attr;
+using BuildingBlocks.EventBus.Events;
+using BuildingBlocks.ServiceContracts.Constants;
+using BuildingBlocks.ServiceContracts.IntegrationEvents.Common;
+
+namespace BuildingBlocks.ServiceContracts.IntegrationEvents.HelpDesk.Notes;
+
+/// <summary>
+/// Value equality covers Id, Description and the members of the IntegrationEvent base record.
+/// </summary>
+[EventName("HelpDesk." + nameof(NotesUpdatedIntegrationEvent))]
+public record NotesUpdatedIntegrationEvent(string Id, string Description)
+  : IntegrationEvent;

@@ -1,0 +1,61 @@
+using BuildingBlocks.EventBus.Attr;
+using BuildingBlocks.EventBus.Events;
+
+namespace BuildingBlocks.ServiceContracts.IntegrationEvents.LordezoHR.Employee;
+
+/// <summary>
+/// As a positional record it compares by value across every declared field and copies through
+/// with-expressions. Reordering parameters changes the constructor and Deconstruct order, so
+/// positional callers could silently swap same-typed values such as adjacent strings or Guids.
+/// </summary>
+[EventName("LordezoHR.EmployeeCreatedIntegrationEvent")]
+public record EmployeeCreatedIntegrationEvent
+(
+    Guid Id,
+    int EmployeeNumber,
+    string ArabicName,
+    string FirstName,
+    string MiddleName,
+    string LastName,
+    string EnglishName,
+    string CivilIdentityNumber,
+    string CivilIdentityExpiration,
+    string NationalityId,
+    DateTime DateOfBirth,
+    DateTime JoiningDate,
+    string GenderTypeId,
+    Guid GradeId,
+    Guid JobTitleId,
+    Guid DepartmentId,
+    Guid SubDepartmentId,
+    string ContractTypeId,
+    string ContractStatus,
+    string TownOfBirth,
+    string MaritalStatus,
+    string Religion,
+    string ProfessionOnIqama,
+    string LineManagerId,
+    string WorkLocationId,
+    string CountryCode,
+    string Mobile,
+    string WorkEmailAddress,
+    Guid InsuranceClassId,
+    float? VacationAllowance,
+    string EmergencyContact,
+    string PassportNumber,
+    DateTime? PassportExpiration,
+    DateTime? ContractExpiration,
+    string ProjectId,
+    string SponsorId,
+    int Basic,
+    int Housing,
+    int Transport,
+    bool ShowInFixedValue,
+    string BankName,
+    string BankCode,
+    string BankAccount,
+    string IBAN,
+    string EligibleForOvertime,
+    string EligibleForGOSIDeduction,
+    string GosiNumber
+) : IntegrationEvent;

@@ -1,0 +1,59 @@
+using BuildingBlocks.EventBus.Attr;
+using BuildingBlocks.EventBus.Events;
+
+namespace BuildingBlocks.ServiceContracts.IntegrationEvents.LordezoHR.Employee;
+
+/// <summary>
+/// The positional parameters form the record's constructor, so inserting or reordering one changes
+/// every positional call that builds this event. Basic, Housing and Transport are int, so amounts
+/// carry no fractional part; only members marked '?' are declared nullable.
+/// </summary>
+[EventName("LordezoHR.EmployeeUpdatedIntegrationEvent")]
+public record EmployeeUpdatedIntegrationEvent(
+    Guid Id,
+    int EmployeeNumber,
+    string ArabicName,
+    string FirstName,
+    string MiddleName,
+    string LastName,
+    string EnglishName,
+    string CivilIdentityNumber,
+    string CivilIdentityExpiration,
+    string NationalityId,
+    DateTime DateOfBirth,
+    DateTime JoiningDate,
+    string GenderTypeId,
+    Guid GradeId,
+    Guid JobTitleId,
+    Guid DepartmentId,
+    Guid SubDepartmentId,
+    string ContractTypeId,
+    string ContractStatus,
+    string TownOfBirth,
+    string MaritalStatus,
+    string Religion,
+    string ProfessionOnIqama,
+    string LineManagerId,
+    string WorkLocationId,
+    string CountryCode,
+    string? Mobile,
+    string WorkEmailAddress,
+    Guid InsuranceClassId,
+    float? VacationAllowance,
+    string EmergencyContact,
+    string PassportNumber,
+    DateTime? PassportExpiration,
+    DateTime? ContractExpiration,
+    string ProjectId,
+    string? SponsorId,
+    int Basic,
+    int Housing,
+    int Transport,
+    bool ShowInFixedValue,
+    string? BankName,
+    string? BankCode,
+    string? BankAccount,
+    string? IBAN,
+    string EligibleForOvertime,
+    string EligibleForGOSIDeduction,
+    string? GosiNumber) : IntegrationEvent;

@@ -1,0 +1,15 @@
+using BuildingBlocks.EventBus.Attr;
+using BuildingBlocks.EventBus.Events;
+using System;
+using System.Collections.Generic;
+using static BuildingBlocks.ServiceContracts.Grpc.Attributes.GrpcMethod;
+using BuildingBlocks.ServiceContracts.Grpc.Attributes;
+using ProtoBuf.Grpc;
+
+namespace BuildingBlocks.ServiceContracts.IntegrationEvents.LordezoWarehouse.Product
+{
+    /// <summary>
+    /// Провайдер публикует в очередь сообщение с этим событием (ProductTypeCreatedIntegrationEvent). </summary>
+    [EventName("LordezoWarehouse.ProductTypeCreatedIntegrationEvent")]
+    public record ProductTypeCreatedIntegrationEvent(Guid Id, string TheCode, string TheDescription, bool? IsEnabled, string Notes, Dictionary<string, string> CustomFields) : IntegrationEvent;
+}

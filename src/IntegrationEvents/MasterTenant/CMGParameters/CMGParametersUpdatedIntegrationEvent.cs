@@ -1,0 +1,97 @@
+using BuildingBlocks.EventBus.Attr;
+using BuildingBlocks.EventBus.Events;
+
+namespace BuildingBlocks.ServiceContracts.IntegrationEvents.MasterTenant.CMGParameters;
+
+/// <summary>
+/// Many adjacent parameters share a type, mostly bool and string, so reordering or inserting one
+/// still compiles while positional callers silently shift values into the wrong settings. Named
+/// arguments avoid this. Record equality compares CustomFields by reference, so two events holding
+/// identical custom fields in separate dictionaries are not equal, although every other member
+/// compares by value. The string in EventName is separate from the type name, so renaming the
+/// record leaves that string unchanged. Each event carries the full set of settings rather than
+/// only the changed ones.
+/// </summary>
+[EventName("MasterTenant.CMGParametersUpdatedIntegrationEvent")]
+public record CMGParametersUpdatedIntegrationEvent(
+    string Id,
+    DateTime EffectiveDate,
+    string Description,
+    bool PaymentsByCompanyGroup,
+    bool SelectOnlyFinalizedInvoicesForPayment,
+    bool SelectNonApprovedInvoicesForPayment,
+    bool SettlePaymentsWithSalesInvoices,
+    bool PayCreditSalesInvoices,
+    string BankRelationForPayments,
+    bool CalculateTaxOnAdvancePaymentsReceipts,
+    double MinimumAmountForTaxCalculation,
+    bool DirectDebitsByCompanyGroup,
+    string BankRelationForDirectDebits,
+    bool DebitPurchaseCreditInvoices,
+    bool SelectNonApprovedInvoicesForDirectDebits,
+    bool SettleDirectDebitsWithPurchaseInvoices,
+    bool SelectOnlyFinalizedInvoicesForDirectDebits,
+    bool TransactionDateInCaseOfTelebanking,
+    float PercentageOfInvoiceLowerThanExpected,
+    float PercentageOfInvoiceHigherThanExpected,
+    double InvoiceAmountLowerThanExpected,
+    double InvoiceAmountHigherThanExpected,
+    bool AdjustTaxForDeductions,
+    bool LedgerAccountForDeductionsBy,
+    bool LpsDiscountForPartialPayments,
+    long LastPaymentBatch,
+    long LastDirectDebitBatch,
+    string PaymentReceiptMethodForChecks,
+    string HomeCurrencyForCashForecast,
+    bool UseEuroInsteadOfEMUCurrencies,
+    bool InvokePaymentProcessAfterSelection,
+    string DefaultDeviceForPayments,
+    string PaymentProcessDefaultID,
+    bool AllowDebitNoteForUnderpayment,
+    bool DefaultActionForUnderpayment,
+    bool AllowNoActionForOverpayment,
+    bool DefaultActionForOverpayment,
+    string DefaultDeviceForReceipts,
+    bool ReasonForForeignPayment,
+    string FactoringCommissionAccount,
+    string ContingentLiabilityAccountForFactoring,
+    bool TradeNotesParameter,
+    double MinimumTradeNoteAmount,
+    string CurrencyForTradeNotesGeneration,
+    bool CommissionOnPartialPayments,
+    string TnpNumberGroup,
+    string TnrNumberGroup,
+    bool AllowAdvancePaymentCategory,
+    double MinimumAmountForDAS2Reporting,
+    bool AccountingOfficeForTradeNotes,
+    bool ReceiptsAgainstShipments,
+    string InterimAccountForWithholdingTax,
+    bool BlockDiscountExceedingTolerance,
+    bool PaymentBatchApproval,
+    bool DirectDebitBatchApproval,
+    string ReceiptAcknowledgementNumberGroup,
+    string ReceiptAcknowledgementSeries,
+    string ReceiptAcknowledgementNumberGroupVatOnCashBasis,
+    string ReceiptAcknowledgementSeriesVatOnCashBasis,
+    string DeductedBankChargeAccount,
+    string InterimDeductedBankChargeTaxAccount,
+    string InterimDeductedBankChargeAccount,
+    string DirectDebitMandateNumberGroup,
+    string MandateSeries,
+    bool MultiCompanySelectionOfInvoicesForDirectDebits,
+    bool WithholdingTaxOnAdvancePayments,
+    bool ReverseDocumentDuringAssignment,
+    bool Z4ReportingApplicable,
+    double MinimumAmountForZ4Reporting,
+    string NumberGroupForElectronicBankStatements,
+    string SeriesForElectronicBankStatements,
+    string DefaultRemittanceAdviceReason,
+    bool AllowOverpayment,
+    bool AllowUnderpayment,
+    bool AllowNoInvoiceFound,
+    string DefaultActionNoInvoiceFound,
+    string EbsNumberGroup,
+    string EbsSeries,
+    string RemittanceAdviceNumberGroupSeries,
+    Dictionary<string, string> CustomFields
+) : IntegrationEvent;

@@ -1,0 +1,85 @@
+using BuildingBlocks.EventBus.Attr;
+using BuildingBlocks.EventBus.Events;
+using System;
+using System.Collections.Generic;
+
+namespace BuildingBlocks.ServiceContracts.IntegrationEvents.MasterTenant.CompanyParameters;
+
+/// <summary>
+/// Each positional parameter becomes a public init-only property with the same name, so renaming or
+/// reordering one changes the contract that publishers construct and subscribers read. Record
+/// equality compares CustomFields by reference, so two events holding dictionaries with equal
+/// entries are still unequal. Nothing here rejects null, so CustomFields and every string may
+/// arrive null.
+/// </summary>
+[EventName("MasterTenant.CompanyParametersDeletedIntegrationEvent")]
+public record CompanyParametersDeletedIntegrationEvent(
+    string Id,
+    DateTime EffectiveDate,
+    string Decription,
+    int CurrentFiscalYear,
+    int GroupCompany,
+    string ActualBudget,
+    string AccountingDepartement,
+    bool DefaultAccess,
+    bool JournalPrint,
+    bool StatusReport,
+    bool PrintLedgerTotals,
+    bool LedgerAccountCurrency,
+    string CurrencyDiffernceProfits,
+    string DimensionDes,
+    string CurrencyDiffernceLossAcc,
+    string CurrencyDiff,
+    string InterAcFiscPeriodOrig,
+    string InterAcFiscPeriodNew,
+    string InterAcRepPeriodOrig,
+    string InterAcRepPeriodNew,
+    string RetainedEarningAcc,
+    string DimensionDesc,
+    string CurrencyTranAcc,
+    string CurrencyTranAccCom,
+    string RoundingDiffAcc,
+    string BalancingProfitLoss,
+    string DestinationGain,
+    bool BankReferenceCheck,
+    string GainLossType,
+    string InterFiscPeriodOrig,
+    string InterFiscPeriodNew,
+    string InterReportPeriodOrig,
+    string InterReportPeriodNew,
+    string RoundingDiffAccCom,
+    string BalancingAccount,
+    string RetainedEarningsCom,
+    string StatutoryMatchAcc,
+    string ComMatchAcc,
+    int MatchingTolerancePer,
+    int AbsoluteToleranceAmount,
+    string MatchingTransType,
+    bool PreventIncomMatch,
+    bool AllowMatchingBased,
+    bool AllowMatchingDiff,
+    bool PreventIncomMatchDiff,
+    bool AllowMatchingBasedDiffCurr,
+    string MatchingCurr,
+    bool DimensionAccRetain,
+    string TranTypeAuto,
+    bool FactorInvoice,
+    bool GainLossAcc,
+    string StatExchangeAcc,
+    string CompExchangeAcc,
+    bool JournalBook,
+    bool VatBook,
+    bool SperateAccPaid,
+    bool SchedulMandatory,
+    bool PaymentMandatroy,
+    string TransactionTypeJournal,
+    int SeriesJournal,
+    bool UseSuspenseAcc,
+    string SuspenseAcc,
+    bool AccountMatching,
+    bool FinalizeAdmin,
+    bool RecurringJournal,
+    string ReversalType,
+    int ReversalSeries,
+    Dictionary<string, string> CustomFields
+) : IntegrationEvent;

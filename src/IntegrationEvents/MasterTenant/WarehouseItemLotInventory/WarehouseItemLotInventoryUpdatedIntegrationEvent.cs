@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using BuildingBlocks.EventBus.Attr;
+using BuildingBlocks.EventBus.Events;
+
+namespace BuildingBlocks.ServiceContracts.IntegrationEvents.MasterTenant.WarehouseItemLotInventory;
+
+/// <summary>
+/// Record equality compares CustomFields by dictionary reference, so two otherwise identical events
+/// are equal only when they share the same dictionary instance.
+/// </summary>
+[EventName("MasterTenant.WarehouseItemLotInventoryUpdatedIntegrationEvent")]
+public record WarehouseItemLotInventoryUpdatedIntegrationEvent(
+    string Id,
+    string Warehouse,
+    string Item,
+    string Lot,
+    DateTime LotDate,
+    double InventoryOnHand,
+    double InventoryBlocked,
+    double InventoryOnOrder,
+    double InventoryAllocated,
+    bool LotBlockedForAllTransactions,
+    bool LotBlockedForInbound,
+    bool LotBlockedForOutbound,
+    bool LotBlockedForTransferIssue,
+    bool LotBlockedForTransferReceipt,
+    DateTime LastTransactionDate,
+    Dictionary<string, string> CustomFields) : IntegrationEvent;

@@ -1,0 +1,25 @@
+using BuildingBlocks.Core.Event;
+using BuildingBlocks.ServiceContracts.NotificationAbstractions;
+using System;
+using System.Collections.Generic;
+
+namespace BuildingBlocks.ServiceContracts.IntegrationEvents.Notifications;
+
+public record RequestForNotificationCreatedDomainEvent(
+    string GroupId,
+    string Title,
+    string Details,
+    Dictionary<string, string>? CustomFields) : IDomainEvent
+{
+    /// <summary>
+    /// Starts empty, so never null unless assigned.
+    /// </summary>
+    public List<NotificationActionDto> Actions { get; set; } = [];
+    /// <summary>
+    /// Defaults to a fixed category id, not null; set null explicitly for no category.
+    /// </summary>
+    public Guid? CategoryId { get; set; } = Guid.Parse("2f1e8303-6784-4c8e-a6d6-dc3aa3900d6f");
+    public NotificationPriority Priority { get; set; } = NotificationPriority.Normal;
+    public string? NotificationArea { get; set; }
+    public Dictionary<string, bool> IsSeen { get; set; } = [];
+};

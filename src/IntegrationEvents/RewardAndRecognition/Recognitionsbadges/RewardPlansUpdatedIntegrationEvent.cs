@@ -1,0 +1,14 @@
+using BuildingBlocks.EventBus.Attr;
+using BuildingBlocks.EventBus.Events;
+using EllaTix.Common.Protos.DTO;
+
+namespace BuildingBlocks.ServiceContracts.IntegrationEvents.RewardAndRecognition.Recognitionsbadges;
+
+
+/// <summary>
+/// Subscribers match on this name, not the type name, so keep it when renaming the record.
+/// </summary>
+[EventName("CyvavoRewardAndRecognition.RewardPlansUpdatedIntegrationEvent")]
+public record RewardPlansUpdatedIntegrationEvent(
+	string Id,
+	string BadgeName) : IntegrationEvent;

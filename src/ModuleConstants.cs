@@ -1,0 +1,8 @@
+namespace BuildingBlocks.ServiceContracts;
+
+/// <summary>
+/// Holds no members.
+/// </summary>
+public class ModuleConstants
+{
+}
