@@ -1,6 +1,5 @@
 using BuildingBlocks.EventBus.Attr;
 using BuildingBlocks.EventBus.Events;
-using BuildingBlocks.ServiceContracts.Common.Extensions;
 using BuildingBlocks.ServiceContracts.IntegrationEvents.Configurations.Enums;
 
 namespace BuildingBlocks.ServiceContracts.IntegrationEvents.Configurations;

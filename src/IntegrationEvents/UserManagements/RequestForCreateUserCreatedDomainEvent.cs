@@ -3,6 +3,9 @@ using System.Collections.Generic;
 
 namespace BuildingBlocks.ServiceContracts.IntegrationEvents.UserManagements;
 
+/// <summary>
+/// Sending for accept/deny request
+/// </summary>
 public record RequestForCreateUserCreatedDomainEvent(
     string Id, 
     string Username, 
@@ -14,6 +17,7 @@ public record RequestForCreateUserCreatedDomainEvent(
     Dictionary<string, List<string>>? Attributes) : IDomainEvent
 {
     /// <summary>
+    /// use for email/sms
     /// Set after construction; default! only silences the null warning, so it starts null.
     /// </summary>
     public string RoleName { get; set; } = default!;

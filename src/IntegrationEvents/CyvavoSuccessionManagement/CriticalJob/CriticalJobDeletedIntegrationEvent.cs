@@ -2,7 +2,6 @@
 
 using BuildingBlocks.EventBus.Attr;
 using BuildingBlocks.EventBus.Events;
-using Query.Contracts.Queries;
 
 namespace BuildingBlocks.ServiceContracts.IntegrationEvents.CyvavoSuccessionManagement.CriticalJob;
 

@@ -1,6 +1,5 @@
 using BuildingBlocks.EventBus.Attr;
 using BuildingBlocks.EventBus.Events;
-using Query.Contracts.Queries;
 
 namespace BuildingBlocks.ServiceContracts.IntegrationEvents.CyvavoSuccessionManagement.CriticalPaths;
 

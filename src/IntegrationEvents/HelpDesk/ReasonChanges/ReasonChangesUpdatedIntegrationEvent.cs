@@ -1,7 +1,5 @@
 using BuildingBlocks.EventBus.Attr;
 using BuildingBlocks.EventBus.Events;
-using BuildingBlocks.ServiceContracts.Constants;
-using BuildingBlocks.ServiceContracts.IntegrationEvents.Common;
 
 namespace BuildingBlocks.ServiceContracts.IntegrationEvents.HelpDesk.ReasonChanges;
 

@@ -1,6 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 using BuildingBlocks.ServiceContracts.IntegrationEvents.CustomSharedLib.Abstractions;
-using BuildingBlocks.Wrapper;
 
 namespace BuildingBlocks.ServiceContracts.IntegrationEvents.LordezoPurchase.Abstractions;
 /// <summary>

@@ -1,7 +1,6 @@
 using System.Text.Json.Serialization;
 using BuildingBlocks.EventBus.Events;
 using BuildingBlocks.EventBus.Attr;
-using EllaTix.Common.Protos.DTO;
 
 namespace BuildingBlocks.ServiceContracts.IntegrationEvents.LordezoPurchase.Requisition;
 /// <summary>

@@ -1,13 +1,12 @@
 using BuildingBlocks.EventBus.Attr;
 using BuildingBlocks.EventBus.Events;
-using BuildingBlocks.EventBus.Interfaces;
 namespace BuildingBlocks.ServiceContracts.IntegrationEvents.LordezoServices.ServicesOrderActivities;
 
 /// <summary>
 /// Quantities, prices and amounts are strings here, so the publisher fixes their number format and
 /// consumers must parse them.
 /// </summary>
-[EventName("LordezoServices.ServicesOrderActivitiesCreatedIntegrationEvent")]
+[EventName("LordezoServices.ServicesOrderMaterialCreatedIntegrationEvent")]
 public record ServicesOrderMaterialCreatedIntegrationEvent(
     Guid Id,
     int Line,

@@ -1,6 +1,5 @@
 using BuildingBlocks.EventBus.Attr;
 using BuildingBlocks.EventBus.Events;
-using BuildingBlocks.EventBus.Interfaces;
 
 namespace BuildingBlocks.ServiceContracts.IntegrationEvents.LordezoServices.ServicesOrderActivities;
 
@@ -8,7 +7,7 @@ namespace BuildingBlocks.ServiceContracts.IntegrationEvents.LordezoServices.Serv
 /// Unlike the material event, quantities and amounts here are decimal and status and cost type are
 /// int codes, so consumers need no parsing.
 /// </summary>
-[EventName("LordezoServices.ServicesOrderActivitiesCreatedIntegrationEvent")]
+[EventName("LordezoServices.ServicesOrderOtherCreatedIntegrationEvent")]
 public record ServicesOrderOtherCreatedIntegrationEvent(
     Guid Id,
     string ServiceOrderId,

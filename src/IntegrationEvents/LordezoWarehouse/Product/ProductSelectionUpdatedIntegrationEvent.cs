@@ -2,8 +2,6 @@ using BuildingBlocks.EventBus.Attr;
 using BuildingBlocks.EventBus.Events;
 using System;
 using System.Collections.Generic;
-using static BuildingBlocks.ServiceContracts.Grpc.Attributes.GrpcMethod;
-using BuildingBlocks.ServiceContracts.Grpc.Attributes;
 using ProtoBuf.Grpc;
 
 namespace BuildingBlocks.ServiceContracts.IntegrationEvents.LordezoWarehouse.Product

@@ -1,6 +1,5 @@
 using BuildingBlocks.EventBus.Attr;
 using BuildingBlocks.EventBus.Events;
-using EllaTix.Common.Protos.DTO;
 
 namespace BuildingBlocks.ServiceContracts.IntegrationEvents.RewardAndRecognition.Recognitions;
 

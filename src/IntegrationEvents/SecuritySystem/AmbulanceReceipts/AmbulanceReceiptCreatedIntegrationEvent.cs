@@ -1,3 +1,4 @@
+using BuildingBlocks.EventBus.Attr;
 using BuildingBlocks.EventBus.Events;
 
 namespace BuildingBlocks.ServiceContracts.IntegrationEvents.SecuritySystem.AmbulanceReceipts;
@@ -10,6 +11,7 @@ namespace BuildingBlocks.ServiceContracts.IntegrationEvents.SecuritySystem.Ambul
 /// lists by reference, so two events with equal attachment contents in different lists are not
 /// equal.
 /// </summary>
+[EventName("SecuritySystem.AmbulanceReceiptCreatedIntegrationEvent")]
 public record AmbulanceReceiptCreatedIntegrationEvent(
     Guid Id,
     Guid AmbulanceId,

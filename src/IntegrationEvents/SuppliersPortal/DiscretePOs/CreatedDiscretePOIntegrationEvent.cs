@@ -1,7 +1,6 @@
 using BuildingBlocks.EventBus.Attr;
 using BuildingBlocks.EventBus.Events;
 using BuildingBlocks.ServiceContracts.IntegrationEvents.SuppliersPortal.ProposedPOs;
-using BuildingBlocks.ServiceContracts.IntegrationEvents.SuppliersPortal.PurchaseOrders.Events;
 
 namespace BuildingBlocks.ServiceContracts.IntegrationEvents.SuppliersPortal.DiscretePOs;
 

@@ -1,4 +1,3 @@
-using BuildingBlocks.ServiceContracts.IntegrationEvents.SuppliersPortal.PurchaseOrders.Events;
 
 namespace BuildingBlocks.ServiceContracts.IntegrationEvents.SuppliersPortal.ProposedPOs;
 

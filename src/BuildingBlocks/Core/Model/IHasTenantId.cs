@@ -1,0 +1,8 @@
+namespace BuildingBlocks.Core.Model;
+
+/// <summary>
+/// Marks an entity that belongs to one tenant.
+/// </summary>
+public interface IHasTenantId
+{
+}

@@ -1,0 +1,71 @@
+using BuildingBlocks.ServiceContracts.IntegrationEvents.Configurations;
+using BuildingBlocks.ServiceContracts.IntegrationEvents.Configurations.Enums;
+using BuildingBlocks.ServiceContracts.IntegrationEvents.GarbedexFinanceIntegration;
+using BuildingBlocks.ServiceContracts.IntegrationEvents.LordezoSales.Abstractions;
+using BuildingBlocks.ServiceContracts.IntegrationEvents.LordezoWarehouse;
+
+namespace BuildingBlocks.ServiceContracts.Tests;
+
+public class IntegrationEventRecordTests
+{
+    [Fact]
+    public void With_copies_base_and_derived_members_and_keeps_value_equality()
+    {
+        var items = new List<OrderToProcessItemIntegrationDto>();
+        var stock = new CreateOrderToProcessStockIntegrationEvent
+        {
+            SourceOrderNo = "SO-1", ExchangeRate = 2m, Items = items,
+            WarehousingOrderType = EnumWarehousingOrderType.Receipt
+        };
+
+        var copy = stock with { Notes = "changed" };
+
+        Assert.Equal(stock.EventId, copy.EventId);
+        Assert.Equal("SO-1", copy.SourceOrderNo);
+        Assert.Same(items, copy.Items);
+        Assert.Equal(stock.WarehousingOrderType, copy.WarehousingOrderType);
+        Assert.NotEqual(stock, copy);
+        Assert.Equal(stock, copy with { Notes = null });
+        Assert.Equal(stock.GetHashCode(), (copy with { Notes = null }).GetHashCode());
+    }
+
+    [Fact]
+    public void Events_differ_by_event_id_and_by_type()
+    {
+        var first = new CreateOrderToProcessFinanceIntegrationEvent { SourceOrderNo = "A", DepartmentId = "D" };
+        var second = new CreateOrderToProcessFinanceIntegrationEvent { SourceOrderNo = "A", DepartmentId = "D" };
+        Assert.NotEqual(first.EventId, second.EventId);
+        Assert.NotEqual(first, second);
+
+        var copy = first with { };
+        Assert.Equal(first, copy);
+        Assert.Equal("D", copy.DepartmentId);
+        Assert.Contains("SourceOrderNo = A", first.ToString());
+    }
+
+    [Fact]
+    public void Change_state_event_carries_operation_values_and_event_id()
+    {
+        var operation = new OrderOperationIntegrationEvent
+        {
+            operationRecordNo = "INV-7", TotalAmount = 12.5m, CorrelationalId = "corr",
+            items = [new OrderOperationItemIntegrationDto { ItemCode = "I1" }]
+        };
+
+        var changed = new CommonOrderChangeStateIntegrationEvent(operation);
+
+        Assert.Equal(operation.EventId, changed.EventId);
+        Assert.Equal("INV-7", changed.operationRecordNo);
+        Assert.Equal(12.5m, changed.TotalAmount);
+        Assert.Same(operation.items, changed.items);
+    }
+
+    [Fact]
+    public void Line_total_is_amount_plus_vat_counting_missing_vat_as_zero()
+    {
+        var line = new AbstractionSalesOrderItem { Amount = 100m, VatAmount = 21m };
+        Assert.Equal(121m, line.TotalAmount);
+        line.VatAmount = null;
+        Assert.Equal(100m, line.TotalAmount);
+    }
+}
