@@ -1,6 +1,14 @@
 namespace BuildingBlocks.ServiceContracts;
 
 /// <summary>
+/// Returns an IHaveNullableProperties, so several calls can be chained.
+/// </summary>
+public interface IHaveNullableProperties
+{
+	IHaveNullableProperties WithProperty(string key, dynamic? val);
+}
+
+/// <summary>
 /// Self-typed variant, so WithProperty returns the concrete type for chaining while still
 /// satisfying the non-generic interface.
 /// </summary>

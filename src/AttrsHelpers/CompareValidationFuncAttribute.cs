@@ -38,8 +38,8 @@ public class CompareValidationFuncAttribute<TSource, TRequest> : Attribute
                 sprop.Add(res);
                 type = res.PropertyType;
             });
-            // Both sides read the same chain, so the request is walked with TSource's properties.
-            rprop = sprop;
+            // The request side reads FilterProperty on TRequest; without one it walks the same chain.
+            rprop = FilterProperty is null ? sprop : [typeof(TRequest).GetProperty(FilterProperty)];
 
             Predicate = (f, req) =>
             {
@@ -71,7 +71,7 @@ public class CompareValidationFuncAttribute<TSource, TRequest> : Attribute
                 sprop.Add(res);
                 type = res.PropertyType;
             });
-            rprop = sprop;
+            rprop = FilterProperty is null ? sprop : [typeof(TRequest).GetProperty(FilterProperty)];
 
             Predicate2 = f =>
             {

@@ -4,6 +4,7 @@ using Newtonsoft.Json.Serialization;
 using System;
 using System.Globalization;
 using System.Reflection;
+using Type = System.Type;
 
 namespace BuildingBlocks.ServiceContracts.GrpcJsonConverters;
 

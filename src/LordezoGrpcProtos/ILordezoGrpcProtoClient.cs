@@ -1,11 +1,7 @@
 using BuildingBlocks.Core.Model;
-using BuildingBlocks.ServiceContracts.CodeFirstGrpc.Common;
-using BuildingBlocks.Wrapper;
 using System.ServiceModel;
 using ProtoBuf.Grpc;
 using BuildingBlocks.ServiceContracts;
-using BuildingBlocks.ServiceContracts.ACL;
-using BuildingBlocks.SharedModel.LordezoMedia;
 using App.Grpc.Protobuf.Common.v1.DTO;
 using BuildingBlocks.ServiceContracts.LordezoGrpcProtos;
 

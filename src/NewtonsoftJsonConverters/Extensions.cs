@@ -1,4 +1,4 @@
-using BuildingBlocks.ServiceContracts.GrpcJsonConverters.TimeStampContractResolver;
+using static BuildingBlocks.ServiceContracts.GrpcJsonConverters.TimeStampContractResolver;
 using Newtonsoft.Json;
 
 namespace BuildingBlocks.ServiceContracts.NewtonsoftJsonConverters;

@@ -1,6 +1,4 @@
 using System.ServiceModel;
-using BuildingBlocks.ServiceContracts.CodeFirstGrpc.Common;
-using BuildingBlocks.Wrapper;
 using ProtoBuf.Grpc;
 
 namespace BuildingBlocks.ServiceContracts.CodeFirstGrpc.LordezoPurchase.Supplier;

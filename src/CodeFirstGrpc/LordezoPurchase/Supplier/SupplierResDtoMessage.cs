@@ -1,5 +1,4 @@
 using System.Text.Json.Serialization;
-using EllaTix.Common.Protos.DTO;
 using ProtoBuf;
 using ProtoBuf.Grpc;
 

@@ -1,4 +1,3 @@
-using EllaTix.Common.Protos.CommonValues;
 using System.Runtime.Serialization;
 
 namespace BuildingBlocks.ServiceContracts.CodeFirstGrpc.LordezoPurchase.Supplier;
