@@ -10,8 +10,6 @@ using BuildingBlocks.Validation.Extensions;
 using Humanizer;
 using Microsoft.EntityFrameworkCore;
 using Serilog;
-using Struct = Google.Protobuf.WellKnownTypes.Struct;
-using Value = Google.Protobuf.WellKnownTypes.Value;
 
 namespace BuildingBlocks.Core.Linq;
 
@@ -813,9 +811,14 @@ public static partial class ExpressionParserExtension
             };
         }
 
+        if (i != "??")
+        {
+            WidenNumericOperands(ref left, ref right);
+        }
+
         // The zero used to guard division has the divisor's own type, so the Equal node compares
         // like types.
-        var constantZero1 = Expression.Constant(0.0, right.Type);
+        var constantZero1 = Expression.Convert(Expression.Constant(0), right.Type);
 
         return i switch
         {
@@ -829,6 +832,34 @@ public static partial class ExpressionParserExtension
         };
     }
 
+    private static readonly Type[] NumericWidening =
+        [typeof(byte), typeof(short), typeof(int), typeof(long), typeof(float), typeof(double), typeof(decimal)];
+
+    /// <summary>
+    /// Converts the narrower of two numeric operands to the wider one's type, lifted to nullable when
+    /// either side is nullable, so an int member and a double literal (x.Age + 5) can be combined.
+    /// </summary>
+    private static void WidenNumericOperands(ref Expression left, ref Expression right)
+    {
+        var leftType = Nullable.GetUnderlyingType(left.Type) ?? left.Type;
+        var rightType = Nullable.GetUnderlyingType(right.Type) ?? right.Type;
+        var leftRank = Array.IndexOf(NumericWidening, leftType);
+        var rightRank = Array.IndexOf(NumericWidening, rightType);
+        if (left.Type == right.Type || leftRank < 0 || rightRank < 0)
+        {
+            return;
+        }
+
+        var wide = leftRank >= rightRank ? leftType : rightType;
+        if (leftType != left.Type || rightType != right.Type)
+        {
+            wide = typeof(Nullable<>).MakeGenericType(wide);
+        }
+
+        left = left.Type == wide ? left : Expression.Convert(left, wide);
+        right = right.Type == wide ? right : Expression.Convert(right, wide);
+    }
+
     [GeneratedRegex(
         @"((?<field>(?<field>x\.\w+(\.\w+)?)|(?<field>\w+(\.\w+)?))\s*((?<lt><|\s[lL][tT]\s)|(?<lte>=<|<=|\s[lL][tT][eE]\s)|(?<gt>>|\s[gG][tT]\s)|(?<gte>=>|>=|\s[gG][tT][eE]\s)|(?<eq>:|={1,2}|\s[eE][qQ]\s)|(?<ne>!=|\s[nN][eE]\s)|(?<contains>\s[cC]\s)|(?<startsWith>\s[sS][wW]?\s)|(?<endsWith>\s[eE][wW]?\s)|(?<notContains>\s![cC]\s)|(?<notStartsWith>\s![sS][wW]?\s)|(?<notEndsWith>\s![eE][wW]?\s))\s*((?<valueField>x\.\w+(\.\w+)?)|(?<str>'[^']+')|(?<reqStr>""[^""]+"")|(?<fal>\W[Ff][Aa][Ll][Ss][Ee])|(?<tru>\W[Tt][Rr][Uu][Ee])|(?<digit>\d+(\.\d+)?)))|((?<and>&{1,2}|\W[aA][nN][dD]\W)|(?<or>\|{1,2}|\W[oO][rR]\W))|(?<opening>\()|(?<closing>\))",
         RegexOptions.Compiled)]
@@ -840,7 +871,7 @@ public static partial class ExpressionParserExtension
     private static partial Regex MyFilterParserRegexV5();
 
     [GeneratedRegex(
-        "((?<and>&{1,2}|\\b[aA][nN][dD]\\b)|(?<or>\\|{1,2}|\\b[oO][rR]\\b))|(?<not>(\\b)[nN][oO][tT]\\b)|(?<opening>\\()|(?<closing>\\))|((?<lt><|\\b[lL][tT]\\b)|(?<lte>=<|<=|\\b[lL][tT][eE]\\b)|(?<gt>>|\\b[gG][tT]\\b)|(?<gte>=>|>=|\\b[gG][tT][eE]\\b)|(?<eq>:|={1,2}|\\b[eE][qQ]\\b)|(?<ne>!=|\\b[nN][eE]\\b)|(?<nin>\\b[nN][iI][nN]\\b)|(?<in>\\b[iI][nN]\\b)|(?<contains>\\b[cC]\\b)|(?<startsWith>\\b[sS][wW]?\\b)|(?<endsWith>\\b[eE][wW]?\\b)|(?<notContains>\\b![cC]\\b)|(?<notStartsWith>\\b![sS][wW]?\\b)|(?<notEndsWith>\\b![eE][wW]?\\b))|((?<nil>\\b[Nn][Uu][Ll][Ll]?\\b)|(?<inValues>\\[[^\\]]+\\])|(?<str>'[^']+')|(?<reqStr>\"[^\"]+\")|(?<fal>\\b[Ff][Aa][Ll][Ss][Ee]\\b)|(?<tru>\\b[Tt][Rr][Uu][Ee]\\b)|(?<digit>\\d+(\\.\\d+)?))|((?<field>\\bx(\\.\\w+){1,}\\b)|(?<field>\\b\\w[\\.\\w]+\\b))|((?<add>\\+)|(?<mal>\\*)|(?<sub>-)|(?<divided>/)|(?<colCase>\\?{2}))",
+        "((?<and>&{1,2}|\\b[aA][nN][dD]\\b)|(?<or>\\|{1,2}|\\b[oO][rR]\\b))|(?<not>(\\b)[nN][oO][tT]\\b)|(?<opening>\\()|(?<closing>\\))|((?<lte>=<|<=|\\b[lL][tT][eE]\\b)|(?<lt><|\\b[lL][tT]\\b)|(?<gte>=>|>=|\\b[gG][tT][eE]\\b)|(?<gt>>|\\b[gG][tT]\\b)|(?<eq>:|={1,2}|\\b[eE][qQ]\\b)|(?<ne>!=|\\b[nN][eE]\\b)|(?<nin>\\b[nN][iI][nN]\\b)|(?<in>\\b[iI][nN]\\b)|(?<contains>\\b[cC]\\b)|(?<startsWith>\\b[sS][wW]?\\b)|(?<endsWith>\\b[eE][wW]?\\b)|(?<notContains>![cC]\\b)|(?<notStartsWith>![sS][wW]?\\b)|(?<notEndsWith>![eE][wW]?\\b))|((?<nil>\\b[Nn][Uu][Ll][Ll]?\\b)|(?<inValues>\\[[^\\]]+\\])|(?<str>'[^']+')|(?<reqStr>\"[^\"]+\")|(?<fal>\\b[Ff][Aa][Ll][Ss][Ee]\\b)|(?<tru>\\b[Tt][Rr][Uu][Ee]\\b)|(?<digit>\\d+(\\.\\d+)?))|((?<field>\\bx(\\.\\w+){1,}\\b)|(?<field>\\b\\w[\\.\\w]+\\b))|((?<add>\\+)|(?<mal>\\*)|(?<sub>-)|(?<divided>/)|(?<colCase>\\?{2}))",
         RegexOptions.Multiline | RegexOptions.Compiled)]
     private static partial Regex MyFilterParserRegexV6();
 
@@ -913,7 +944,12 @@ public static partial class ExpressionParserExtension
                 continue;
             }
 
-            var constantZero = Expression.Constant(0.00, operand2.Type);
+            if (!"??".Equals(item))
+            {
+                WidenNumericOperands(ref operand1, ref operand2);
+            }
+
+            var constantZero = Expression.Convert(Expression.Constant(0), operand2.Type);
 
             Expression exp1 = item switch
             {
@@ -1344,7 +1380,7 @@ public static partial class ExpressionParserExtension
                         case select:
                         {
                             isSelector = item.Value.Replace("select(", "").Replace("Select(", "").TrimEnd(')');
-                            var select = ParseSelectExpression(letType, letKey, isSelector);
+                            var select = (ParseSelectExpression(let, isSelector) as LambdaExpression)?.Body;
                             if (select == null)
                             {
                                 continue;
@@ -1378,7 +1414,7 @@ public static partial class ExpressionParserExtension
                         case sumV2:
                         {
                             isSelector = item.Value.Replace("su2m(", "").Replace("Su2m(", "").TrimEnd(')');
-                            var th = ParseSelectExpression(letType, letKey, isSelector);
+                            var th = (ParseSelectExpression(let, isSelector) as LambdaExpression)?.Body;
                             selectorExpression = th;
                             if (th == null || !SumV2FunctionAggregatorTypes.ContainsKey(th.Type))
                             {
@@ -1435,7 +1471,7 @@ public static partial class ExpressionParserExtension
                         case maxV2:
                         {
                             isSelector = item.Value.Replace("ma2x(", "").Replace("Ma2x(", "").TrimEnd(')');
-                            var select = ParseSelectExpression(letType, letKey, isSelector);
+                            var select = (ParseSelectExpression(let, isSelector) as LambdaExpression)?.Body;
                             selectorExpression = select;
                             if (select == null)
                             {
@@ -1491,7 +1527,7 @@ public static partial class ExpressionParserExtension
                         case minV2:
                         {
                             isSelector = item.Value.Replace("mi2n(", "").Replace("Mi2n(", "").TrimEnd(')');
-                            var select = ParseSelectExpression(letType, letKey, isSelector);
+                            var select = (ParseSelectExpression(let, isSelector) as LambdaExpression)?.Body;
                             selectorExpression = select;
                             if (select == null)
                             {
@@ -1539,7 +1575,7 @@ public static partial class ExpressionParserExtension
                         {
                             isSelector = item.Value.Replace("av2erage(", "")
                                 .Replace("Av2erage(", "").TrimEnd(')');
-                            var select1 = ParseSelectExpression(letType, letKey, isSelector);
+                            var select1 = (ParseSelectExpression(let, isSelector) as LambdaExpression)?.Body;
                             selectorExpression = select1;
 
                             if (select1 == null ||
@@ -1711,7 +1747,7 @@ public static partial class ExpressionParserExtension
                 groupByKeyExpressions.TryAdd(groupByKeyPropertyName,
                     Expression.ElementInit(groupByKeyPropMethod!,
                         Expression.Constant(groupByKeyPropertyName, typeof(string)),
-                        Expression.Coalesce(originProperty, Expression.Default(originProperty.Type))));
+                        Expression.Convert(originProperty, typeof(object))));
         }
 
         // Lambda expression for key Selector
@@ -1774,7 +1810,7 @@ public static partial class ExpressionParserExtension
                         case select:
                         {
                             isSelector = expressionAggregatorItem.Value.Replace("select(", "").Replace("Select(", "").TrimEnd(')');
-                            selectorExpression = ParseSelectExpression(letType, letKey, isSelector);
+                            selectorExpression = (ParseSelectExpression(let, isSelector) as LambdaExpression)?.Body;
                             if (selectorExpression == null)
                             {
                                 continue;
@@ -1807,7 +1843,7 @@ public static partial class ExpressionParserExtension
                         case sumV2:
                         {
                             isSelector = expressionAggregatorItem.Value.Replace("su2m(", "").Replace("Su2m(", "").TrimEnd(')');
-                            selectorExpression = ParseSelectExpression(letType, letKey, isSelector);
+                            selectorExpression = (ParseSelectExpression(let, isSelector) as LambdaExpression)?.Body;
                             if (selectorExpression == null ||
                                 !SumV2FunctionAggregatorTypes.ContainsKey(selectorExpression.Type))
                             {
@@ -1848,7 +1884,7 @@ public static partial class ExpressionParserExtension
                         case maxV2:
                         {
                             isSelector = expressionAggregatorItem.Value.Replace("ma2x(", "").Replace("Ma2x(", "").TrimEnd(')');
-                            selectorExpression = ParseSelectExpression(letType, letKey, isSelector);
+                            selectorExpression = (ParseSelectExpression(let, isSelector) as LambdaExpression)?.Body;
                             if (selectorExpression == null)
                             {
                                 continue;
@@ -1903,7 +1939,7 @@ public static partial class ExpressionParserExtension
                         case minV2:
                         {
                             isSelector = expressionAggregatorItem.Value.Replace("mi2n(", "").Replace("Mi2n(", "").TrimEnd(')');
-                            selectorExpression = ParseSelectExpression(letType, letKey, isSelector);
+                            selectorExpression = (ParseSelectExpression(let, isSelector) as LambdaExpression)?.Body;
                             if (selectorExpression == null)
                             {
                                 continue;
@@ -1950,7 +1986,7 @@ public static partial class ExpressionParserExtension
                         {
                             isSelector = expressionAggregatorItem.Value.Replace("av2erage(", "")
                                 .Replace("Av2erage(", "").TrimEnd(')');
-                            selectorExpression = ParseSelectExpression(letType, letKey, isSelector);
+                            selectorExpression = (ParseSelectExpression(let, isSelector) as LambdaExpression)?.Body;
 
                             if (selectorExpression == null ||
                                 !AvgV2FunctionAggregatorTypes.ContainsKey(selectorExpression.Type))
@@ -2002,116 +2038,6 @@ public static partial class ExpressionParserExtension
         return dynamicQuery.Provider.CreateQuery<Dictionary<string, object>>(groupByKeySelector);
     }
     
-    /// <summary>
-    /// Adapter for protobuf Struct requests. groupBy, let and expression may each be a struct, a
-    /// list of strings, or a comma-separated string. Any other kind throws
-    /// InvalidOperationException.
-    /// </summary>
-    public static IQueryable<Dictionary<string, object>> CreateGroupByGrpcStructExpression(
-        DbContext context, Struct s)
-    {
-        var groupByGrpcValue = s.Fields["groupBy"].NotBeNull();
-        var letGrpcValue = s.Fields["let"].NotBeNull();
-        var expressionGrpcValue = s.Fields["expression"].NotBeNull();
-        var groupByDictionary = new Dictionary<string, string>();
-        var expressionDictionary = new Dictionary<string, string>();
-        var letValues = new Dictionary<string, string>();
-        switch (groupByGrpcValue.KindCase)
-        {
-            case Value.KindOneofCase.StructValue:
-            {
-                var groupBy = groupByGrpcValue.StructValue.GrpcStructToDictionary().NotBeNull();
-                foreach (var kvp in groupBy)
-                {
-                    if (kvp.Value is string valueKeyValue)
-                        groupByDictionary[kvp.Key] = valueKeyValue;
-                }
-
-                break;
-            }
-            case Value.KindOneofCase.ListValue:
-                // List and string forms are keyed by the path with dots replaced by underscores.
-                // For example, "customer.name" becomes the key "customer_name". Distinct removes
-                // exact repeats, but "a.b" and "a_b" still map to the same key, and ToDictionary
-                // throws.
-                groupByDictionary = groupByGrpcValue.ListValue.GrpcListValuesToList().OfType<string>().Distinct()
-                    .ToDictionary(e => e.Replace('.', '_'), e => e);
-                break;
-            case Value.KindOneofCase.StringValue:
-                // The string is split on ',' with no trimming, so spaces around commas stay in the
-                // paths.
-                groupByDictionary = groupByGrpcValue
-                    .StringValue.NotBeNullOrWhiteSpace()
-                    .Split(',')
-                    .NotBeNullOrEmpty()
-                    .Distinct()
-                    .ToDictionary(e => e.Replace('.', '_'), e => e);
-                break;
-            default:
-                throw new InvalidOperationException();
-        }
-
-        switch (letGrpcValue.KindCase)
-        {
-            case Value.KindOneofCase.StructValue:
-            {
-                var letGrpc = letGrpcValue.StructValue.GrpcStructToDictionary().NotBeNull();
-                foreach (var kvp in letGrpc)
-                {
-                    if (kvp.Value is string valueKeyValue)
-                        letValues[kvp.Key] = valueKeyValue;
-                }
-
-                break;
-            }
-            case Value.KindOneofCase.ListValue:
-                letValues = letGrpcValue.ListValue.GrpcListValuesToList().OfType<string>().Distinct()
-                    .ToDictionary(e => e.Replace('.', '_'), e => e);
-                break;
-            case Value.KindOneofCase.StringValue:
-                letValues = letGrpcValue
-                    .StringValue.NotBeNullOrWhiteSpace()
-                    .Split(',')
-                    .NotBeNullOrEmpty().Distinct()
-                    .ToDictionary(e => e.Replace('.', '_'), e => e);
-                break;
-            default:
-                throw new InvalidOperationException();
-        }
-
-        switch (expressionGrpcValue.KindCase)
-        {
-            case Value.KindOneofCase.StructValue:
-            {
-                var expression = expressionGrpcValue
-                    .StructValue.GrpcStructToDictionary().NotBeNull();
-                foreach (var kvp in expression)
-                {
-                    if (kvp.Value is string valueKeyValue)
-                        expressionDictionary[kvp.Key] = valueKeyValue;
-                }
-
-                break;
-            }
-            case Value.KindOneofCase.ListValue:
-                expressionDictionary = expressionGrpcValue.ListValue.GrpcListValuesToList().OfType<string>().Distinct()
-                    .ToDictionary(e => e.Replace('.', '_'), e => e);
-                break;
-            case Value.KindOneofCase.StringValue:
-                expressionDictionary = expressionGrpcValue
-                    .StringValue.NotBeNullOrWhiteSpace()
-                    .Split(',')
-                    .NotBeNullOrEmpty()
-                    .Distinct()
-                    .ToDictionary(e => e.Replace('.', '_'), e => e);
-                break;
-            default:
-                throw new InvalidOperationException();
-        }
-
-        return CreateGroupByExpressionToDictionary(context, letValues, groupByDictionary, expressionDictionary);
-    }
-
     /// <summary>
     /// Kept as an entry point. It delegates to the V9 dictionary pipeline.
     /// </summary>
@@ -2236,7 +2162,7 @@ public static partial class ExpressionParserExtension
                 groupByKeyExpressions.TryAdd(groupByKeyPropertyName,
                     Expression.ElementInit(groupByKeyPropMethod!,
                         Expression.Constant(groupByKeyPropertyName, typeof(string)),
-                        Expression.Coalesce(originProperty, Expression.Default(originProperty.Type))));
+                        Expression.Convert(originProperty, typeof(object))));
         }
 
         // Lambda expression for key Selector
@@ -2691,12 +2617,11 @@ public static partial class ExpressionParserExtension
             Console.WriteLine(@"step AA " + groupKeyParameterPropertyName);
 
 
-            // Each key value is coalesced with its type's default before being stored in the
-            // dictionary row.
+            // Each key value is boxed to object before being stored in the dictionary row.
             expressionElements.TryAdd(groupKeyParameterPropertyName,
                 Expression.ElementInit(groupKeyPmMethod!,
                     Expression.Constant(groupKeyParameterPropertyName, typeof(string)),
-                    Expression.Coalesce(originProperty, Expression.Default(originProperty.Type))));
+                    Expression.Convert(originProperty, typeof(object))));
         }
 
         // Lambda expression for key Selector
@@ -3176,7 +3101,7 @@ public static partial class ExpressionParserExtension
                         selectPostfix.Add(Expression.Constant(false));
                         continue;
                     case sub:
-                    case add or mal or divided:
+                    case add or mal or divided or colCase:
                         // Pending operators are emitted only back to an open parenthesis, so
                         // grouped sub-expressions stay intact.
                         while (selectStackOp.Count > 0 &&

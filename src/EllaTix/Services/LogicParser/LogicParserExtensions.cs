@@ -1,7 +1,5 @@
 using System.Text.RegularExpressions;
 
-using EllaTix.Models;
-
 namespace EllaTix.Services.LogicParser;
 
 public static partial class LogicParserExtensions
