@@ -6,7 +6,6 @@ using System.Reflection;
 using BuildingBlocks.Abstractions.CQRS.Events.Internal;
 using BuildingBlocks.Abstractions.Persistence;
 using BuildingBlocks.Core.Event;
-using BuildingBlocks.Core.Exception;
 using BuildingBlocks.Core.Model;
 using BuildingBlocks.EFCore;
 using BuildingBlocks.Web;
