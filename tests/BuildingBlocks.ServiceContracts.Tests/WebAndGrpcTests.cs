@@ -37,7 +37,7 @@ public class PermissionTestController : ControllerBase
 public class WebAndGrpcTests
 {
     /// <summary> Starts a Kestrel host on 127.0.0.1 with a free port and gives its address. </summary>
-    private static async Task<(WebApplication App, string Address)> StartAsync(HttpProtocols protocols,
+    internal static async Task<(WebApplication App, string Address)> StartAsync(HttpProtocols protocols,
         Action<IServiceCollection> services, Action<WebApplication> map)
     {
         var builder = WebApplication.CreateBuilder();

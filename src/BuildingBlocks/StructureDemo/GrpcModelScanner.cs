@@ -48,7 +48,7 @@ public static class GrpcModelScanner
                 if (namespaces.Length == 0 || namespaces.IsNullOrEmpty())
                     continue;
 
-                results.AddRange(_extractor.ExtractMetadata(assembly, namespaces));
+                results.AddRange(_extractor.ExtractMetadata(assembly, namespaces, Module));
             }
             catch (Exception ex)
             {

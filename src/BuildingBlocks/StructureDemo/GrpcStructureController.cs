@@ -1,3 +1,4 @@
+using System.Reflection;
 using BuildingBlocks.EFCore;
 using BuildingBlocks.GrpcStructureDemo.Models;
 using Microsoft.AspNetCore.Mvc;
@@ -51,8 +52,7 @@ public class GrpcStructureController : ControllerBase
     }
 
     /// <summary>
-    /// Always answers with Success true and an empty Services list, because nothing is ever added
-    /// to services.
+    /// Lists the generated service bases of the module's assemblies, each with its declared methods.
     /// </summary>
     [HttpGet("{module}/services")]
     public IActionResult GetAllServices(string module)
@@ -73,6 +73,7 @@ public class GrpcStructureController : ControllerBase
 
                     foreach (var baseType in serviceBaseTypes)
                     {
+                        services.Add(Describe(baseType));
                     }
                 }
                 catch (Exception ex)
@@ -123,10 +124,10 @@ public class GrpcStructureController : ControllerBase
                 });
             }
 
-            // A found service reports only Success true; no structure is returned.
             return Ok(new
             {
-                Success = true
+                Success = true,
+                Service = Describe(baseType)
             });
         }
         catch (Exception ex)
@@ -140,4 +141,15 @@ public class GrpcStructureController : ControllerBase
             });
         }
     }
+
+    /// <summary>
+    /// Names a service base and lists the public methods it declares itself (the service's calls).
+    /// </summary>
+    private static ServiceDescription Describe(Type baseType) => new()
+    {
+        Name = baseType.Name,
+        Namespace = baseType.Namespace,
+        Methods = baseType.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
+            .Where(m => !m.IsSpecialName).Select(m => m.Name).ToList()
+    };
 }

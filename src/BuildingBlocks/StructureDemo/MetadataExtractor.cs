@@ -23,7 +23,7 @@ public class MetadataExtractor
     /// service renames, EF foreign key links and JSON relations. Each step may overwrite a
     /// DataSource set by an earlier one.
     /// </summary>
-    public List<ModelMetadata> ExtractMetadata(Assembly assembly, string[] namespaces)
+    public List<ModelMetadata> ExtractMetadata(Assembly assembly, string[] namespaces, string module)
     {
         var results = new List<ModelMetadata>();
         CrossServiceConfig manualCfg = new CrossServiceConfig();
@@ -121,7 +121,7 @@ public class MetadataExtractor
 
         // Foreign key links are applied before the JSON relations, so JSON entries win for the
         // same property.
-        AddSelfRelatedDataSource(manualCfg, results, _context);
+        AddSelfRelatedDataSource(manualCfg, results, _context, module);
 
         // --- 3) Apply JSON cross-service relations ---
         if (manualCfg.CrossServiceRelations.Count > 0)
@@ -183,9 +183,9 @@ public class MetadataExtractor
 
     /// <summary>
     /// Links each foreign key property to its principal entity, but only when both entity classes
-    /// were scanned from this assembly.
+    /// were scanned from this assembly; the link names the scanned module as its service.
     /// </summary>
-    private void AddSelfRelatedDataSource(CrossServiceConfig manualCfg, List<ModelMetadata> results, AppDbContextBase context)
+    private void AddSelfRelatedDataSource(CrossServiceConfig manualCfg, List<ModelMetadata> results, AppDbContextBase context, string module)
     {
         if (context is null) return;
         if (context.Model is null) return;
@@ -219,7 +219,7 @@ public class MetadataExtractor
                 {
                     prop.DataSource = new ExternalDataSource
                     {
-                        ServiceName = "Constants.ModuleName",
+                        ServiceName = module,
                         ModelName  = target.ClassName,
                         PropertyName = fk.PrincipalKey.Properties[0].Name,
                         KeyProperty                 = fk.PrincipalKey.Properties[0].Name

@@ -25,6 +25,16 @@ public class ModelMetadata
     public List<ExternalDataSource> ClassDataSources { get; } = new();
 }
 
+/// <summary>
+/// Describes one generated gRPC service base: its name, namespace and the methods it declares.
+/// </summary>
+public class ServiceDescription
+{
+    public string? Name { get; set; }
+    public string? Namespace { get; set; }
+    public List<string> Methods { get; set; } = new();
+}
+
 public class PropertyMetadata
 {
     public string? Name { get; set; }
