@@ -13,7 +13,7 @@ public class IgnoreConditionsAuditCreationAttribute : Attribute
         Conditions = conditions;
         // The condition string is parsed once per attribute instance and cast to LambdaExpression;
         // a parse result of another expression type throws here.
-        ParsedConditions = (LambdaExpression)type.ParserFilterExpression(conditions);
+        ParsedConditions = (LambdaExpression)ExpressionParserExtension.ParserFilterExpression(type, conditions);
         IsIgnore = true;
     }
 

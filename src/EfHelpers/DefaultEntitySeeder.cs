@@ -1,3 +1,13 @@
+using System.Reflection;
+using BuildingBlocks.Core.Model;
+using BuildingBlocks.EFCore;
+using BuildingBlocks.ServiceContracts.FakeData;
+using BuildingBlocks.Validation.Extensions;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
+
 namespace BuildingBlocks.ServiceContracts.EfHelpers;
 
 /// <summary>
@@ -9,7 +19,7 @@ public class DefaultEntitySeeder<TDbContext, TEntity, TId> : EntityBaseSeeder<TD
 {
     public override async Task SeedAllAsync<TContext>(TContext context, CancellationToken cancellationToken = default)
     {
-        await base.SeedAllAsync(context, cancellationToken);
+        await base.SeedAllAsync(cancellationToken);
     }
 
     public DefaultEntitySeeder(IServiceProvider sp, TDbContext context, ILogger<EntityBaseSeeder<TDbContext, TEntity, TId>> logger, IWebHostEnvironment env)

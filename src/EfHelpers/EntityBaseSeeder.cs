@@ -53,11 +53,12 @@ public abstract class EntityBaseSeeder<TDbContext, TEntity, TId> : IDataSeederEx
     protected List<TEntity> storedAddedItems = new();
 
     /// <summary>
-    /// Read on every access, so changes to DataSeederOptions apply to the next seeding run; without
-    /// a service provider every setting falls back to its default below.
+    /// Read on every access, so changes to DataSeederOptions apply to the next seeding run; the
+    /// entity's PerEntityOptions entry overrides the global values. Without a service provider every
+    /// setting falls back to its default below.
     /// </summary>
     private DataSeederOptions? _dataSeederOptions => _sp?
-        .GetService<IOptionsMonitor<DataSeederOptions>>()?.CurrentValue;
+        .GetService<IOptionsMonitor<DataSeederOptions>>()?.CurrentValue?.GetForEntity<TEntity>();
 
     protected virtual string fileName => _dataSeederOptions?.FileName ??
                                          typeof(TEntity).Name;
@@ -73,12 +74,11 @@ public abstract class EntityBaseSeeder<TDbContext, TEntity, TId> : IDataSeederEx
     protected virtual int seedFakeData_Count => _dataSeederOptions?.FakeDataCount ?? 10;
 
     /// <summary>
-    /// Defaults to FakeDataCount as well, so with options present samples are added only while the
-    /// table has fewer rows than the number generated; with FakeDataCount 10 and 7 rows, another 10
-    /// are attempted.
+    /// Samples are added only while the table has fewer rows than FakeDataWhenCountLessThan, which
+    /// defaults to the number generated; with FakeDataCount 10 and 7 rows, another 10 are attempted.
     /// </summary>
     protected virtual long seedFakeData_IfCountLessThan =>
-        _dataSeederOptions?.FakeDataCount ?? seedFakeData_Count;
+        _dataSeederOptions?.FakeDataWhenCountLessThan ?? seedFakeData_Count;
 
     protected virtual bool storeAddedItems => _dataSeederOptions?.StoreAddedItems ?? false;
 

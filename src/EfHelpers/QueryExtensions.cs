@@ -1,3 +1,8 @@
+using System.Reflection;
+using App.Grpc.Protobuf.Common.v1.DTO;
+using BuildingBlocks.Exceptions;
+using Microsoft.EntityFrameworkCore;
+
 namespace BuildingBlocks.ServiceContracts.EfHelpers;
 
 public static class QueryExtensions
@@ -76,18 +81,19 @@ public static class QueryExtensions
                         source = source.Where(b => val.Equals(prop.GetValue(b)));
                         continue;
                     case CommonCondOpValue.OpGt:
-                        // The comparison is from the filter value's side: OpGt keeps rows whose
-                        // property is less than the value, e.g. "m" with OpGt keeps "a".
-                        source = source.Where(b => val.CompareTo(prop.GetValue(b)) > 0);
-                        continue;
-                    case CommonCondOpValue.OpGe:
-                        source = source.Where(b => val.CompareTo(prop.GetValue(b)) >= 0);
-                        continue;
-                    case CommonCondOpValue.OpLt:
+                        // The comparison is from the filter value's side, so its sign is turned:
+                        // OpGt keeps rows whose property is greater than the value, e.g. "m" with
+                        // OpGt keeps "z".
                         source = source.Where(b => val.CompareTo(prop.GetValue(b)) < 0);
                         continue;
-                    case CommonCondOpValue.OpLe:
+                    case CommonCondOpValue.OpGe:
                         source = source.Where(b => val.CompareTo(prop.GetValue(b)) <= 0);
+                        continue;
+                    case CommonCondOpValue.OpLt:
+                        source = source.Where(b => val.CompareTo(prop.GetValue(b)) > 0);
+                        continue;
+                    case CommonCondOpValue.OpLe:
+                        source = source.Where(b => val.CompareTo(prop.GetValue(b)) >= 0);
                         continue;
                     case CommonCondOpValue.OpNe:
                         source = source.Where(b => !val.Equals(prop.GetValue(b)));

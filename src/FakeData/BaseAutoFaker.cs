@@ -248,9 +248,9 @@ public class BaseAutoFaker<TModel, TId> : AutoFaker<TModel>, ICustomAutoFaker<TM
     public virtual Task<List<TModel>> GenerateList(int count = 10) =>
         Task.FromResult(Configure(config =>
         {
-            // Depth 0 keeps AutoBogus from filling nested objects, so only top-level members of
-            // each model are generated.
-            config.WithTreeDepth(0);
+            // Depth 1 keeps AutoBogus from filling nested objects, so only top-level members of
+            // each model are generated (depth 0 would fill none).
+            config.WithTreeDepth(1);
         })
             .Generate(count)
         );

@@ -1,6 +1,4 @@
 using AutoBogus;
-using BuildingBlocks.ServiceContracts.Extensions;
-using BuildingBlocks.Wrapper;
 
 namespace BuildingBlocks.ServiceContracts.FakeData;
 public interface ICustomAutoFaker<TModel, TId>

@@ -839,7 +839,7 @@ public static partial class ExpressionParserExtension
     /// Converts the narrower of two numeric operands to the wider one's type, lifted to nullable when
     /// either side is nullable, so an int member and a double literal (x.Age + 5) can be combined.
     /// </summary>
-    private static void WidenNumericOperands(ref Expression left, ref Expression right)
+    internal static void WidenNumericOperands(ref Expression left, ref Expression right)
     {
         var leftType = Nullable.GetUnderlyingType(left.Type) ?? left.Type;
         var rightType = Nullable.GetUnderlyingType(right.Type) ?? right.Type;

@@ -535,7 +535,7 @@ public static class EfCoreQueryableExtensions
                     if (fxns.Count != 0)
                     {
                         // An array of non-primitive elements becomes
-                        // member.Select(nested).ToList().
+                        // member.Select(nested).ToArray().
                         if (typeResult.IsArray && typeResult.HasElementType)
                         {
                             var fm = typeResult.GetElementType();
@@ -545,7 +545,7 @@ public static class EfCoreQueryableExtensions
                             }
 
                             var nestedExp = typeof(EfCoreQueryableExtensions)
-                                .GetMethod(nameof(ApplyNestedSelection), BindingFlags.NonPublic | BindingFlags.Static)
+                                .GetMethod(nameof(ApplyNestedSelection), BindingFlags.Public | BindingFlags.Static)
                                 .MakeGenericMethod(fm).Invoke(null, [fxns, nestedFields]);
 
                             var selectExp = Expression.Call(typeof(Enumerable).GetMethods()
@@ -554,7 +554,7 @@ public static class EfCoreQueryableExtensions
                                 nested,
                                 (Expression)nestedExp);
 
-                            var toListExp = typeof(Enumerable).GetMethod(nameof(Enumerable.ToList))
+                            var toListExp = typeof(Enumerable).GetMethod(nameof(Enumerable.ToArray))
                                 .MakeGenericMethod(fm);
 
                             return Expression.Bind(((MemberExpression)property).Member,
@@ -649,7 +649,7 @@ public static class EfCoreQueryableExtensions
                             }
 
                             var nestedExp = typeof(EfCoreQueryableExtensions)
-                                .GetMethod(nameof(ApplyNestedSelection), BindingFlags.NonPublic | BindingFlags.Static)
+                                .GetMethod(nameof(ApplyNestedSelection), BindingFlags.Public | BindingFlags.Static)
                                 .MakeGenericMethod(fm).Invoke(null, [fxns, nestedFields]);
 
                             var selectExp = Expression.Call(typeof(Enumerable).GetMethods()
@@ -658,7 +658,7 @@ public static class EfCoreQueryableExtensions
                                 nested,
                                 (Expression)nestedExp);
 
-                            var toListExp = typeof(Enumerable).GetMethod(nameof(Enumerable.ToList))
+                            var toListExp = typeof(Enumerable).GetMethod(nameof(Enumerable.ToArray))
                                 .MakeGenericMethod(fm);
 
                             return Expression.Bind(((MemberExpression)property).Member,
@@ -747,7 +747,7 @@ public static class EfCoreQueryableExtensions
                             }
 
                             var nestedExp = typeof(EfCoreQueryableExtensions)
-                                .GetMethod(nameof(ApplyNestedSelection), BindingFlags.NonPublic | BindingFlags.Static)
+                                .GetMethod(nameof(ApplyNestedSelection), BindingFlags.Public | BindingFlags.Static)
                                 .MakeGenericMethod(fm).Invoke(null, [fxns, nestedFields]);
 
                             var selectExp = Expression.Call(typeof(Enumerable).GetMethods()
@@ -756,7 +756,7 @@ public static class EfCoreQueryableExtensions
                                 nested,
                                 (Expression)nestedExp);
 
-                            var toListExp = typeof(Enumerable).GetMethod(nameof(Enumerable.ToList))
+                            var toListExp = typeof(Enumerable).GetMethod(nameof(Enumerable.ToArray))
                                 .MakeGenericMethod(fm);
 
                             return Expression.Bind(((MemberExpression)property).Member,

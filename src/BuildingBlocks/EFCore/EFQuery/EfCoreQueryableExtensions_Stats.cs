@@ -1,5 +1,4 @@
 using System.Linq.Expressions;
-using SharedKernel;
 
 namespace BuildingBlocks.EFCore.EFQuery;
 
