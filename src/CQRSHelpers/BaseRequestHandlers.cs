@@ -10,6 +10,14 @@ public interface IBaseLookupRequest<TRequest>
     public RequestFillLookupHandler<TRequest>? RequestHandler => new(RequestHandle);
 }
 
+/// <summary>
+/// A plain lookup, registered apart from the EF lookups (it does not extend IEfLookupRequest, so
+/// the scan for these does not register an EF lookup a second time).
+/// </summary>
+public interface ILookupRequest<TRequest> : IBaseLookupRequest<TRequest>
+{
+}
+
 public interface IEfLookupRequest<TRequest> : IBaseLookupRequest<TRequest>
 {
     public new int Order => 11;

@@ -37,8 +37,12 @@ public static class CqrsLookupExtensions
     /// <summary>
     /// The audit mapper is registered before the lookup handler scans.
     /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public static WebApplicationBuilder AddCustomLookupRequest(this WebApplicationBuilder builder, params Assembly[] scanAssemblies)
     {
+        // The calling assembly is the service's only here; inside the helpers it is this library.
+        if (!scanAssemblies.Any())
+            scanAssemblies = GetReferencedAssemblies(Assembly.GetCallingAssembly()).ToArray();
         builder.Services.AddAuditLogEventMapper();
         builder.Services.AddLookupRequests(scanAssemblies);
         builder.Services.AddEfLookupRequests(scanAssemblies);

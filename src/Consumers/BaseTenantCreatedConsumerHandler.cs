@@ -9,7 +9,6 @@ using BuildingBlocks.Exceptions;
 using BuildingBlocks.LordezoTenants;
 using BuildingBlocks.ServiceContracts.IntegrationEvents.LordezoTenants;
 using BuildingBlocks.Web;
-using Finbuckle.MultiTenant.Abstractions;
 using MediatR;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;

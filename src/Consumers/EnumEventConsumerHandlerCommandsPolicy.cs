@@ -1,6 +1,3 @@
-using BuildingBlocks.Abstractions.CQRS.Commands;
-using BuildingBlocks.Core.CQRS.Validation;
-
 namespace BuildingBlocks.ServiceContracts.Consumers;
 /// <summary>
 /// None means no policy applies; FirstSuccess names a policy that stops at the first command that

@@ -1,5 +1,3 @@
-using BuildingBlocks.Utils;
-using BuildingBlocks.Utils.ProtobufUtils;
 using System.Linq.Expressions;
 
 using Google.Protobuf.Collections;
@@ -7,9 +5,7 @@ using Google.Protobuf.WellKnownTypes;
 using Mapster;
 using Grpc.Core;
 using Google.Protobuf;
-using static BuildingBlocks.Utils.ProtobufUtils.ProtobufValueConvert;
 using Newtonsoft.Json;
-using CommonDTO = EllaTix.Common.Protos.DTO;
 
 namespace BuildingBlocks.ServiceContracts.MapperExtensions;
 

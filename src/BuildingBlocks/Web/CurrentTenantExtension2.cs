@@ -1,6 +1,5 @@
 using BuildingBlocks.LordezoTenants.Models;
 using BuildingBlocks.Tenants;
-using BuildingBlocks.Web.Extensions;
 using JetBrains.Annotations;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;

@@ -141,18 +141,21 @@ public class AuditRecordingBehavior<TRequest, TResponse> : IPipelineBehavior<TRe
         {
             var ownership = entry.Metadata.FindOwnership();
             var principalNav = ownership?.DependentToPrincipal;
-            if (principalNav != null && RootType != null && principalNav == RootType)
+            if (principalNav != null && RootType != null && entry.Reference(principalNav.Name).CurrentValue == RootType)
             {
                 return RootType;
             }
         }
 
-        // Check foreign keys for aggregate principals
+        // Check foreign keys for aggregate principals: the entry belongs to the root whose key its
+        // foreign key holds
         foreach (var fk in entry.Metadata.GetForeignKeys())
         {
             var principalEntityType = fk.PrincipalEntityType;
             if (typeof(IAggregate).IsAssignableFrom(principalEntityType.ClrType) &&
-                RootType != null && principalEntityType.ClrType == RootType.GetType())
+                RootType != null && principalEntityType.ClrType == RootType.GetType() &&
+                fk.Properties.Select(p => entry.Property(p.Name).CurrentValue).SequenceEqual(
+                    fk.PrincipalKey.Properties.Select(p => _dbContext.Entry(RootType).Property(p.Name).CurrentValue)))
             {
                 return RootType;
             }
@@ -257,7 +260,7 @@ public class AuditRecordingBehavior<TRequest, TResponse> : IPipelineBehavior<TRe
 
         // Include deleted entities even without property changes
         if (!changes.Any() && entry.State != EntityState.Deleted)
-            return new object();
+            return null;
 
         return new
         {

@@ -1,5 +1,4 @@
 using System.Text.Json;
-using Autofac;
 using BuildingBlocks.Abstractions.CQRS.Events.Internal;
 using BuildingBlocks.Abstractions.Persistence;
 using BuildingBlocks.Core;
@@ -17,8 +16,8 @@ namespace BuildingBlocks.ServiceContracts.CQRSHelpers.Behaviors;
 
 /// <summary>
 /// Opens a transaction, or joins the current one, runs the handler, then saves, commits and
-/// dispatches domain events. Only the outermost call commits and dispatches. Requests that pass
-/// IsCQRSCommand skip the transaction entirely.
+/// dispatches domain events. Only the outermost call commits and dispatches. Requests that are not
+/// CQRS commands (queries) skip the transaction entirely.
 /// </summary>
 public class EfTxV2Behavior<TRequest, TResponse> : IPipelineBehavior<TRequest, TResponse>
     where TRequest : IRequest<TResponse>
@@ -43,8 +42,8 @@ public class EfTxV2Behavior<TRequest, TResponse> : IPipelineBehavior<TRequest, T
     {
         using (LogContext.PushProperty("RequestObject", request, false))
         {
-            // commands are passed straight through without a transaction
-            if (typeof(TRequest).IsCQRSCommand())
+            // queries are passed straight through without a transaction
+            if (!typeof(TRequest).IsCQRSCommand())
                 return await next();
             _logger.LogInformation("{Prefix} Handled command {MediatrRequest}", nameof(EfTxV2Behavior<TRequest, TResponse>),
                 typeof(TRequest).FullName);
@@ -95,8 +94,7 @@ public class EfTxV2Behavior<TRequest, TResponse> : IPipelineBehavior<TRequest, T
                             isCommitted = true;
 
                             // Events are dispatched only after commit; a dispatch failure is then
-                            // thrown after the data is already stored, and the rollback that
-                            // follows runs on a transaction that has already been committed.
+                            // thrown after the data is already stored, and nothing is rolled back.
                             _domainEventContext.MarkUncommittedDomainEventAsCommitted();
 
                             await _eventDispatcher.SendAsync(domainEvents.ToArray(), typeof(TRequest),
@@ -115,7 +113,7 @@ public class EfTxV2Behavior<TRequest, TResponse> : IPipelineBehavior<TRequest, T
                                 nameof(EfTxV2Behavior<TRequest, TResponse>), typeof(TRequest).FullName, ex);
                         }
 
-                        if (!isInnerTransaction)
+                        if (!isInnerTransaction && !isCommitted)
                             await transaction.RollbackAsync(cancellationToken);
                         throw;
                     }

@@ -1,0 +1,9 @@
+namespace BuildingBlocks.LordezoEmail
+{
+    /// <summary>
+    /// An email handed to IEmailSender.SendAsync.
+    /// </summary>
+    public class EmailObject
+    {
+    }
+}
