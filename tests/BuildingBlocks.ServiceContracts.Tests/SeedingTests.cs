@@ -59,6 +59,8 @@ public class SeedingTests
         connection.Open();
         builder.Services.AddDbContext<ShopDb>(o => o.UseSqlite(connection));
         builder.Services.AddCustomEntitiesSeeders(typeof(SeedingTests).Assembly);
+        // The consumer tests' seeder works on a context of their own, which this host doesn't have.
+        builder.Services.Remove(builder.Services.Single(d => d.ImplementationType == typeof(CartSeeder)));
         builder.Services.AddCustomFakeData(typeof(SeedingTests).Assembly);
 
         await using var app = builder.Build();
