@@ -49,10 +49,12 @@ public class SettingsTests
     {
         var loading = new BBSettingLoading(typeof(MailSettings));
 
-        var settings = loading.BindData(new MailSettings(), [new Setting { Name = "Port", Value = null }, new Setting { Name = "Timeout", Value = null }]);
+        var settings = loading.BindData(new MailSettings { Host = "smtp" },
+            [new Setting { Name = "Port", Value = null }, new Setting { Name = "Timeout", Value = null }, new Setting { Name = "Host", Value = null }]);
 
         Assert.Equal(25, settings.Port);
         Assert.Null(settings.Timeout);
+        Assert.Null(settings.Host);
     }
 
     [Fact]

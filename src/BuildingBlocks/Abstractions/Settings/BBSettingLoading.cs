@@ -41,8 +41,9 @@ public class BBSettingLoading
                 continue;
             }
 
-            // True when the property type is Nullable<T>; to other types null values are not assigned.
-            var isNullableType = Nullable.GetUnderlyingType(item.PropertyType) != null;
+            // True when the property can hold null (a reference type or Nullable<T>); to other
+            // types null values are not assigned.
+            var isNullableType = !item.PropertyType.IsValueType || Nullable.GetUnderlyingType(item.PropertyType) != null;
             // Compares the PropertyInfo's own type, not the property type, so only Nullable<T>
             // wrappers can reach the string branch.
             if ((Nullable.GetUnderlyingType(item.PropertyType) ?? item.GetType()) == typeof(string))
