@@ -8,6 +8,18 @@ namespace BuildingBlocks.ServiceContracts.Tests;
 public class SalesContext(DbContextOptions<SalesContext> options) : DbContext(options)
 {
     public DbSet<Sale> Sales => Set<Sale>();
+
+    /// <summary> All sales stored in SQLite in memory, on a connection the caller keeps open. </summary>
+    public static SalesContext Seeded(SqliteConnection connection)
+    {
+        connection.Open();
+        var db = new SalesContext(new DbContextOptionsBuilder<SalesContext>().UseSqlite(connection).Options);
+        db.Database.EnsureCreated();
+        db.Sales.AddRange(Sale.All());
+        db.SaveChanges();
+        ExpressionParserExtension.RegisterTypesFromAssembly(typeof(Sale).Assembly);
+        return db;
+    }
 }
 
 public class DynamicGroupByTests
@@ -47,12 +59,7 @@ public class DynamicGroupByTests
     public void GroupBy_on_a_DbContext_gives_dictionary_rows()
     {
         using var connection = new SqliteConnection("DataSource=:memory:");
-        connection.Open();
-        using var db = new SalesContext(new DbContextOptionsBuilder<SalesContext>().UseSqlite(connection).Options);
-        db.Database.EnsureCreated();
-        db.Sales.AddRange(Sale.All());
-        db.SaveChanges();
-        ExpressionParserExtension.RegisterTypesFromAssembly(typeof(Sale).Assembly);
+        using var db = SalesContext.Seeded(connection);
         var expando = new ExpandoObject();
         foreach (var (key, value) in Spec(new() { ["Qty"] = "x.Qty" },
                      new() { ["Total"] = "sum(x.Amount)", ["Count"] = "count" }))

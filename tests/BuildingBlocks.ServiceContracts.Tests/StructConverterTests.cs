@@ -2,7 +2,6 @@ using System.Dynamic;
 using BuildingBlocks.Core.Linq;
 using Google.Protobuf.WellKnownTypes;
 using Microsoft.Data.Sqlite;
-using Microsoft.EntityFrameworkCore;
 
 namespace BuildingBlocks.ServiceContracts.Tests;
 
@@ -40,12 +39,7 @@ public class StructConverterTests
     public void Group_by_from_a_protobuf_struct_runs_on_a_DbContext()
     {
         using var connection = new SqliteConnection("DataSource=:memory:");
-        connection.Open();
-        using var db = new SalesContext(new DbContextOptionsBuilder<SalesContext>().UseSqlite(connection).Options);
-        db.Database.EnsureCreated();
-        db.Sales.AddRange(Sale.All());
-        db.SaveChanges();
-        ExpressionParserExtension.RegisterTypesFromAssembly(typeof(Sale).Assembly);
+        using var db = SalesContext.Seeded(connection);
         var request = new Struct
         {
             Fields =
