@@ -228,7 +228,7 @@ public static class StructConverterExtensions
         {
             if (enumerable is IList list)
             {
-                var objList = list.OfType<object>().ToList();
+                var objList = list.Cast<object>().ToList();
                 return Value.ForList(objList.ListToGrpcListValues().Values.ToArray());
             }
         }

@@ -199,8 +199,8 @@ public abstract class EntityBaseSeeder<TDbContext, TEntity, TId> : IDataSeederEx
         }
 
 
-        // Uniqueness is judged on Id plus every property marked FieldSqlUnique, combined with And,
-        // so an item is skipped only when one row matches all of its non-null values at once.
+        // Uniqueness is judged on Id or any property marked FieldSqlUnique, combined with Or, so an
+        // item is skipped when a row matches any one of its non-null values.
         var props = typeof(TEntity).GetProperties()
                     .Where(f => f.Name.Equals("Id")
                                 || f.GetCustomAttribute(typeof(FieldSqlUniqueAttribute))
@@ -361,7 +361,7 @@ public abstract class EntityBaseSeeder<TDbContext, TEntity, TId> : IDataSeederEx
             // The value is compared as its string form, so the filter relies on ApplyFilter
             // converting it back to the property type.
             return new FilterModel(prop.Name, "==", prop.GetValue(item).ToString(),
-                                   LogicExpressionType.And);
+                                   LogicExpressionType.Or);
         }
 
         return null;

@@ -47,6 +47,8 @@ public class DynamicLinqTests
     [InlineData("x.Customer !c 'o'", "1,4")]
     [InlineData("x.Qty + x.Qty > 6", "3")]
     [InlineData("x.Qty + 5 > 8", "3")]
+    [InlineData("x.Customer c 'OB'", "2,3")]
+    [InlineData("x.Score in [5,7]", "1,3")]
     public void Text_filter_slips(string filter, string ids)
     {
         Assert.Equal(ids, Ids(filter.ParseStringFilterV1<Sale>()));

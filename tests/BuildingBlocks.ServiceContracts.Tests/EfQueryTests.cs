@@ -117,9 +117,11 @@ public class EfQueryTests
         using var db = ShopDb.Seeded();
         var typed = ExpressionParserExtension.ParserFilterExpression<ShopOrder>("Region == 'north' and Number == 'A-2'");
         var untyped = (Expression<Func<ShopOrder, bool>>)ExpressionParserExtension.ParserFilterExpression(typeof(ShopOrder), "Qty >= 5 or Region == 'south'");
+        var notContains = ExpressionParserExtension.ParserFilterExpression<ShopOrder>("x.Region !c 'o'");
 
         Assert.Equal("A-2", Numbers(db.Orders.Where(typed)));
         Assert.Equal("A-2,B-1,C-1", Numbers(db.Orders.Where(untyped)));
+        Assert.Equal("C-1", Numbers(db.Orders.Where(notContains)));
     }
 
     [Fact]

@@ -50,7 +50,7 @@ public class ShopOrderLineFaker(IServiceProvider sp) : BaseAutoFaker<ShopOrderLi
 
 public class SeedingTests
 {
-    private static async Task<ShopDb> Seed(params string[] settings)
+    private static async Task<ShopDb> Seed(int runs, params string[] settings)
     {
         var builder = WebApplication.CreateBuilder();
         builder.Configuration.AddInMemoryCollection(settings.Select(s => s.Split('='))
@@ -66,9 +66,12 @@ public class SeedingTests
         await using var app = builder.Build();
         using var scope = app.Services.CreateScope();
         await scope.ServiceProvider.GetRequiredService<ShopDb>().Database.EnsureCreatedAsync();
-        foreach (var seeder in scope.ServiceProvider.GetServices<IDataSeeder>().OrderBy(s => s.Order))
+        for (var run = 0; run < runs; run++)
         {
-            await seeder.SeedAllAsync();
+            foreach (var seeder in scope.ServiceProvider.GetServices<IDataSeeder>().OrderBy(s => s.Order))
+            {
+                await seeder.SeedAllAsync();
+            }
         }
 
         return new ShopDb(new DbContextOptionsBuilder<ShopDb>().UseSqlite(connection).Options);
@@ -77,7 +80,7 @@ public class SeedingTests
     [Fact]
     public async Task Seeders_add_items_file_rows_fakes_and_children_of_stored_parents()
     {
-        using var db = await Seed("EnableFakeData=true", "FakeDataCount=2", "FakeDataWhenCountLessThan=10");
+        using var db = await Seed(1, "EnableFakeData=true", "FakeDataCount=2", "FakeDataWhenCountLessThan=10");
 
         var orders = db.Orders.Include(o => o.Lines).ToList();
         Assert.Equal(4, orders.Count);
@@ -89,10 +92,18 @@ public class SeedingTests
     [Fact]
     public async Task Per_entity_options_override_the_global_ones()
     {
-        using var db = await Seed("EnableFakeData=true", "FakeDataCount=3", "PerEntityOptions:ShopOrder:EnableFakeData=false");
+        using var db = await Seed(1, "EnableFakeData=true", "FakeDataCount=3", "PerEntityOptions:ShopOrder:EnableFakeData=false");
 
         Assert.Equal(["J-1", "P-1"], db.Orders.Select(o => o.Number).AsEnumerable().Order());
         Assert.Empty(db.Lines);
+    }
+
+    [Fact]
+    public async Task Seeding_again_skips_items_matching_a_stored_row_on_a_unique_field()
+    {
+        using var db = await Seed(2, "SeedOnlyIfEmpty=false");
+
+        Assert.Equal(["J-1", "P-1"], db.Orders.Select(o => o.Number).AsEnumerable().Order());
     }
 
     [Fact]

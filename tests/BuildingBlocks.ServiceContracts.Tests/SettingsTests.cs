@@ -1,3 +1,4 @@
+using System.Globalization;
 using BuildingBlocks.Abstractions.Settings;
 using BuildingBlocks.Core;
 using BuildingBlocks.ServiceContracts.CommonSharedDtos;
@@ -12,6 +13,8 @@ public class MailSettings : ISettings
     public int? Timeout { get; set; } = 30;
     public bool Ssl { get; set; }
     public DayOfWeek Day { get; set; }
+    public decimal Rate { get; set; }
+    public string Password { set => Host = value; }
 }
 
 public class SelfBoundSettings : ISettings, ISettingLoading, ISettingSaving
@@ -42,6 +45,27 @@ public class SettingsTests
         Assert.Contains("Mail.Host", named);
         Assert.Equal("smtp.example.com", self.Data["host"]);
         Assert.Equal("Mail:main.host", loading.GetSettingItems(self).First().Id);
+    }
+
+    [Fact]
+    public void Export_uses_the_invariant_culture_and_skips_write_only_properties()
+    {
+        var loading = new BBSettingLoading(typeof(MailSettings));
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            var items = loading.GetSettingItems(new MailSettings { Rate = 1.5m }).ToList();
+            var back = loading.BindData(new MailSettings(), items.Select(s => new Setting { Name = s.Id.Split('.')[1], Value = s.Value }));
+
+            Assert.Equal("1.5", items.Single(s => s.Id == "MailSettings.Rate").Value);
+            Assert.Equal(1.5m, back.Rate);
+            Assert.DoesNotContain(items, s => s.Id == "MailSettings.Password");
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Fact]

@@ -26,6 +26,7 @@ public class StructConverterTests
         Assert.Equal(Value.ForString("2024-05-01T08:30:00Z"), grpc.Fields["at"]);
         Assert.Equal(Value.KindOneofCase.NullValue, grpc.Fields["none"].KindCase);
         Assert.Equal(5d, back["n"]);
+        Assert.Equal(Value.KindOneofCase.NullValue, grpc.Fields["list"].ListValue.Values[1].KindCase);
         Assert.Equal(new List<object> { 1d, "x" }, back["list"]);
         Assert.Equal(2d, ((Dictionary<string, object>)back["nested"])["k"]);
         Assert.Null(back["empty"]);

@@ -48,7 +48,7 @@ public class BBSettingLoading
             // wrappers can reach the string branch.
             if ((Nullable.GetUnderlyingType(item.PropertyType) ?? item.GetType()) == typeof(string))
             {
-                if (item.CanRead)
+                if (item.CanWrite)
                 {
                     _setProperties.Add(item.Name, (obj, val) =>
                     {
@@ -66,7 +66,7 @@ public class BBSettingLoading
                     });
                 }
 
-                if (item.CanWrite)
+                if (item.CanRead)
                 {
                     _getProperties.Add(item.Name, (obj) =>
                     {
@@ -81,7 +81,7 @@ public class BBSettingLoading
             }
             else
             {
-                if (item.CanRead)
+                if (item.CanWrite)
                 {
                     _setProperties.Add(item.Name, (obj, val) =>
                     {
@@ -102,7 +102,7 @@ public class BBSettingLoading
                     });
                 }
 
-                if (item.CanWrite)
+                if (item.CanRead)
                 {
                     _getProperties.Add(item.Name, (obj) =>
                     {
@@ -112,10 +112,11 @@ public class BBSettingLoading
                         }
 
                         var value = item.GetValue(obj, null);
-                        // Null property values are exported as null instead of an empty string.
+                        // Null property values are exported as null instead of an empty string,
+                        // others with the invariant culture that binding reads them back with.
                         if (value is not null)
                         {
-                            return value?.ToString()!;
+                            return Convert.ToString(value, CultureInfo.InvariantCulture)!;
                         }
 
                         return ((string?)null)!;

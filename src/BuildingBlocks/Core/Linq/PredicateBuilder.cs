@@ -511,13 +511,12 @@ public static class PredicateBuilder
                     return CommonHelper.To(v, valueType, CultureInfo.InvariantCulture);
                 });
 
-                // The list is typed on the underlying non-nullable type, so a nullable field needs
-                // a matching Contains overload for the Expression.Call below to accept it.
-                Type genericListType = typeof(List<>).MakeGenericType(valueType);
+                // The list is typed on the field's own type, so Contains accepts a nullable field.
+                Type genericListType = typeof(List<>).MakeGenericType(left.Type);
 
                 var genericList = Activator.CreateInstance(genericListType);
 
-                var addMethod = genericListType.GetMethod("Add", new[] { valueType }) ??
+                var addMethod = genericListType.GetMethod("Add", new[] { left.Type }) ??
                                 throw new AppException("Not Implemented Add", HttpStatusCode.NotImplemented);
                 // Items that convert to null, or to a type other than the exact target type, are
                 // silently left out. An input in which every item fails to convert gives an empty
@@ -526,7 +525,7 @@ public static class PredicateBuilder
                                      e.GetType() == valueType)
                     .ToList()
                     .ForEach(e => { addMethod.Invoke(genericList, new[] { e }); });
-                var contains = genericListType.GetMethod("Contains", new[] { valueType }) ??
+                var contains = genericListType.GetMethod("Contains", new[] { left.Type }) ??
                                throw new AppException("Not Implemented Contains", HttpStatusCode.NotImplemented);
 
                 var methodInfo = contains;
@@ -698,8 +697,7 @@ public static class PredicateBuilder
 
     /// <summary>
     /// This is the expression-valued form of MakeComparison. It accepts more aliases and negated
-    /// string operators, and it passes the value straight through without lowercasing, so string
-    /// matches here are case sensitive on the value side.
+    /// string operators. Like MakeComparison, it lowercases both sides of a string match.
     /// </summary>
     public static Expression MakeComparisonV2(Expression left, Expression value, string comparison)
     {
@@ -753,7 +751,7 @@ public static class PredicateBuilder
                 expressionResult = Expression.Call(MakeString(left),
                     "Contains",
                     Type.EmptyTypes,
-                    value);
+                    MakeString(value));
                 break;
             case "sw":
             case "starts with":
@@ -763,7 +761,7 @@ public static class PredicateBuilder
                 expressionResult = Expression.Call(MakeString(left),
                     "StartsWith",
                     Type.EmptyTypes,
-                    value);
+                    MakeString(value));
                 break;
             case "ew":
             case "ends with":
@@ -773,7 +771,7 @@ public static class PredicateBuilder
                 expressionResult = Expression.Call(MakeString(left),
                     "EndsWith",
                     Type.EmptyTypes,
-                    value);
+                    MakeString(value));
                 break;
             case "!c":
             case "!co":
@@ -782,7 +780,7 @@ public static class PredicateBuilder
                 expressionResult = Expression.Not(Expression.Call(MakeString(left),
                     "Contains",
                     Type.EmptyTypes,
-                    value));
+                    MakeString(value)));
                 break;
             case "!s":
             case "!sw":
@@ -792,7 +790,7 @@ public static class PredicateBuilder
                 expressionResult = Expression.Not(Expression.Call(MakeString(left),
                     "StartsWith",
                     Type.EmptyTypes,
-                    value));
+                    MakeString(value)));
                 break;
             case "!e":
             case "!ew":
@@ -802,7 +800,7 @@ public static class PredicateBuilder
                 expressionResult = Expression.Not(Expression.Call(MakeString(left),
                     "EndsWith",
                     Type.EmptyTypes,
-                    value));
+                    MakeString(value)));
                 break;
             case "in":
             case "In":

@@ -10,7 +10,7 @@ public static class Extensions
     /// use a greedy ".+", so they extend to the last ")" on the line.
     /// </summary>
     private static readonly Regex NormQueryRegEx =
-        new(@"(?<Where>(?<=[Ww]here\()[^\),]+(?=\)))|(?<Select>(?<=[Ss]elect\().+(?=\)))|((?<vSum>(?<=[Ss]um\().+(?=\)))|(?<vMax>(?<=[Mm]ax\().+(?=\)))|(?<vMin>(?<=[Mm]in\().+(?=\)))|(?<vAverage>(?<=[Aa]verage\().+(?=\)))|(?<Sum>\b[Ss]um(?!\())|(?<Max>\b[Mm]ax(?!\())|(?<Min>\b[Mm]in(?!\())|(?<Average>\b[Aa]verage(?!\())|(?<Count>\b[Cc]ount))",
+        new(@"[Ww]here\((?<Where>[^\),]+)\)|[Ss]elect\((?<Select>.+)\)|([Ss]um\((?<vSum>.+)\)|[Mm]ax\((?<vMax>.+)\)|[Mm]in\((?<vMin>.+)\)|[Aa]verage\((?<vAverage>.+)\)|(?<Sum>\b[Ss]um(?!\())|(?<Max>\b[Mm]ax(?!\())|(?<Min>\b[Mm]in(?!\())|(?<Average>\b[Aa]verage(?!\())|(?<Count>\b[Cc]ount))",
             RegexOptions.Compiled);
 
     /// <summary>
