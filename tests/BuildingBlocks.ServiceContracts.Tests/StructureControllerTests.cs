@@ -56,6 +56,8 @@ namespace BuildingBlocks.ServiceContracts.Tests
 
         private static async Task<(WebApplication App, HttpClient Http)> StartAsync()
         {
+            // the service listing scans loaded assemblies: the example's, which holds the Orders service base
+            _ = typeof(Example.Grpc.Orders.OrdersBase).Assembly;
             var (app, address) = await WebAndGrpcTests.StartAsync(HttpProtocols.Http1, s => s
                 .AddScoped<IDbContext>(_ => new StructureDb(new DbContextOptionsBuilder().UseSqlite("Data Source=:memory:").Options))
                 .AddControllers().AddApplicationPart(typeof(GrpcStructureController).Assembly), a => a.MapControllers());
@@ -94,8 +96,8 @@ namespace BuildingBlocks.ServiceContracts.Tests
             var (app, http) = await StartAsync();
             await using var _ = app;
 
-            var orders = (await GetAsync(http, $"{Module}/services")).Services.Single(s => s.Name == "OrdersBase");
-            Assert.Equal("BuildingBlocks.ServiceContracts.Tests.Grpc", orders.Namespace);
+            var orders = (await GetAsync(http, "Example/services")).Services.Single(s => s.Name == "OrdersBase");
+            Assert.Equal("Example.Grpc", orders.Namespace);
             Assert.Equal(["GetOrder", "ListOrders"], orders.Methods);
         }
 
@@ -106,7 +108,7 @@ namespace BuildingBlocks.ServiceContracts.Tests
             await using var _ = app;
 
             var orders = (await GetAsync(http, "services/orders")).Service;
-            Assert.Equal(("OrdersBase", "BuildingBlocks.ServiceContracts.Tests.Grpc"), (orders.Name, orders.Namespace));
+            Assert.Equal(("OrdersBase", "Example.Grpc"), (orders.Name, orders.Namespace));
             Assert.Equal(["GetOrder", "ListOrders"], orders.Methods);
             Assert.Equal(HttpStatusCode.NotFound, (await http.GetAsync("api/grpc-structure/services/Invoices")).StatusCode);
         }
