@@ -118,14 +118,14 @@ public abstract class EfDbContextBase : AppDbContextBase, IDbContext, IDbFacadeR
 
     /// <summary>
     /// Only one transaction is held at a time; a second call while one is open is ignored, and the
-    /// isolation level is not passed on.
+    /// isolation level is passed on to the provider.
     /// </summary>
     public async Task BeginTransactionAsync(IsolationLevel isolationLevel,
         CancellationToken cancellationToken = default)
     {
         if (_currentTransaction == null)
         {
-            _currentTransaction = await Database.BeginTransactionAsync(cancellationToken);
+            _currentTransaction = await Database.BeginTransactionAsync(isolationLevel, cancellationToken);
         }
     }
 
