@@ -38,8 +38,8 @@ public class MetadataExtractor
         catch (FileNotFoundException)
         {
             Console.WriteLine("crossServiceRelations.json not found, using default configuration.");
-            // Without the file no metadata is returned at all, not even data from attributes.
-            return results;
+            // Without the file only metadata from attributes and EF foreign keys is returned.
+            manualCfg = new CrossServiceConfig();
         }
         catch (JsonException ex)
         {
