@@ -98,7 +98,7 @@ public static class CurrentTenantExtension2
             }
             catch (Exception)
             {
-               
+                throw;
             }
         });
 
