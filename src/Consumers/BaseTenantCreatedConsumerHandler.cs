@@ -153,6 +153,7 @@ public abstract class BaseTenantCreatedConsumerHandler<TApplicationDbContext>
                                      CorrelationId,
                                     GetType().Name, nameof(Handle), @event.Id, exp, ex.StackTrace
                                 );
+                                throw;
                             }
                         }
                         else
