@@ -1,7 +1,9 @@
+using System.Linq.Expressions;
 using System.Reflection;
 using App.Grpc.Protobuf.Common.v1.DTO;
 using BuildingBlocks.Exceptions;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Query;
 
 namespace BuildingBlocks.ServiceContracts.EfHelpers;
 
@@ -76,36 +78,36 @@ public static class QueryExtensions
                     case CommonCondOpValue.OpUnspecified:
                         continue;
                     case CommonCondOpValue.OpEq:
-                        // The conditions call reflection inside the lambda, so a provider that
-                        // cannot translate GetValue may evaluate on the client or throw.
-                        source = source.Where(b => val.Equals(prop.GetValue(b)));
+                        // The conditions are built as expressions on the property, so a provider
+                        // can translate them.
+                        source = WhereProp<TSource, string>(source, prop, v => val.Equals(v));
                         continue;
                     case CommonCondOpValue.OpGt:
                         // The comparison is from the filter value's side, so its sign is turned:
                         // OpGt keeps rows whose property is greater than the value, e.g. "m" with
                         // OpGt keeps "z".
-                        source = source.Where(b => val.CompareTo(prop.GetValue(b)) < 0);
+                        source = WhereProp<TSource, string>(source, prop, v => val.CompareTo(v) < 0);
                         continue;
                     case CommonCondOpValue.OpGe:
-                        source = source.Where(b => val.CompareTo(prop.GetValue(b)) <= 0);
+                        source = WhereProp<TSource, string>(source, prop, v => val.CompareTo(v) <= 0);
                         continue;
                     case CommonCondOpValue.OpLt:
-                        source = source.Where(b => val.CompareTo(prop.GetValue(b)) > 0);
+                        source = WhereProp<TSource, string>(source, prop, v => val.CompareTo(v) > 0);
                         continue;
                     case CommonCondOpValue.OpLe:
-                        source = source.Where(b => val.CompareTo(prop.GetValue(b)) >= 0);
+                        source = WhereProp<TSource, string>(source, prop, v => val.CompareTo(v) >= 0);
                         continue;
                     case CommonCondOpValue.OpNe:
-                        source = source.Where(b => !val.Equals(prop.GetValue(b)));
+                        source = WhereProp<TSource, string>(source, prop, v => !val.Equals(v));
                         continue;
                     case CommonCondOpValue.OpIn:
                         // Splits on commas with no trimming, so "a, b" matches "a" and " b".
                         var valsIN = val.Split(",").ToList();
-                        source = source.Where(b => valsIN.Contains(prop.GetValue(b)));
+                        source = WhereProp<TSource, string>(source, prop, v => valsIN.Contains(v));
                         continue;
                     case CommonCondOpValue.OpNin:
                         var vals2NIN = val.Split(",").ToList();
-                        source = source.Where(b => !vals2NIN.Contains(prop.GetValue(b)));
+                        source = WhereProp<TSource, string>(source, prop, v => !vals2NIN.Contains(v));
                         continue;
                 }
             }
@@ -119,10 +121,10 @@ public static class QueryExtensions
                     case CommonCondOpValue.OpUnspecified:
                         continue;
                     case CommonCondOpValue.OpEq:
-                        source = source.Where(b => _val.Equals(prop.GetValue(b)));
+                        source = WhereProp<TSource, bool>(source, prop, v => _val.Equals(v));
                         continue;
                     case CommonCondOpValue.OpNe:
-                        source = source.Where(b => !_val.Equals(prop.GetValue(b)));
+                        source = WhereProp<TSource, bool>(source, prop, v => !_val.Equals(v));
                         continue;
                 }
             }
@@ -135,10 +137,10 @@ public static class QueryExtensions
                     case CommonCondOpValue.OpUnspecified:
                         continue;
                     case CommonCondOpValue.OpEq:
-                        source = source.Where(b => _val.Equals(prop.GetValue(b)));
+                        source = WhereProp<TSource, bool?>(source, prop, v => v == _val);
                         continue;
                     case CommonCondOpValue.OpNe:
-                        source = source.Where(b => !_val.Equals(prop.GetValue(b)));
+                        source = WhereProp<TSource, bool?>(source, prop, v => !(v == _val));
                         continue;
                 }
             }
@@ -154,13 +156,13 @@ public static class QueryExtensions
                         if (!Guid.TryParse(val, out var idVal))
                             continue;
 
-                        source = source.Where(b => idVal.Equals(prop.GetValue(b)));
+                        source = WhereProp<TSource, Guid>(source, prop, v => idVal == v);
                         continue;
                     case CommonCondOpValue.OpNe:
                         if (!Guid.TryParse(val, out var idValNE))
                             continue;
 
-                        source = source.Where(b => !idValNE.Equals(prop.GetValue(b)));
+                        source = WhereProp<TSource, Guid>(source, prop, v => !(idValNE == v));
                         continue;
                     case CommonCondOpValue.OpIn:
                         var valsIN = new List<Guid>();
@@ -173,7 +175,7 @@ public static class QueryExtensions
                         if (valsIN.Count <= 0)
                             continue;
 
-                        source = source.Where(b => valsIN.Contains((Guid)prop.GetValue(b)));
+                        source = WhereProp<TSource, Guid>(source, prop, v => valsIN.Contains(v));
                         continue;
                     case CommonCondOpValue.OpNin:
                         var vals2NIN = new List<Guid>();
@@ -183,12 +185,19 @@ public static class QueryExtensions
                                 vals2NIN.Add(idValIn);
                         });
                         if (vals2NIN.Count > 0)
-                            source = source.Where(b => !vals2NIN.Contains((Guid)prop.GetValue(b)));
+                            source = WhereProp<TSource, Guid>(source, prop, v => !vals2NIN.Contains(v));
                         continue;
                 }
             }
         }
 
         return source;
+    }
+
+    private static IQueryable<TSource> WhereProp<TSource, TProp>(IQueryable<TSource> source, PropertyInfo prop, Expression<Func<TProp, bool>> test)
+    {
+        var b = Expression.Parameter(typeof(TSource), "b");
+        var body = ReplacingExpressionVisitor.Replace(test.Parameters[0], Expression.Property(b, prop), test.Body);
+        return source.Where(Expression.Lambda<Func<TSource, bool>>(body, b));
     }
 }
