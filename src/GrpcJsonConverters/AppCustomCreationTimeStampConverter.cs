@@ -52,13 +52,13 @@ public class TimeStampContractResolver : DefaultContractResolver
             // Daylight Time)" becomes "... 20:13:43 GMT+0430", so the first format can match.
             var gmt = str.IndexOf(" GMT");
             if (gmt > 0)
-                str = str.Substring(0, gmt + 9);
+                str = str.Substring(0, Math.Min(gmt + 9, str.Length));
             // AssumeUniversal makes texts without an offset, like the "s" form, read as UTC.
             if (!DateTimeOffset.TryParseExact(str, TimeStampContractResolver.DATES_SUPPORTED_FORMATS, CultureInfo.InvariantCulture.DateTimeFormat, DateTimeStyles.AssumeUniversal, out var result))
             {
                 // Parse uses the current culture and throws FormatException on text it cannot
                 // read, so bad input fails the whole deserialization.
-                result = DateTimeOffset.Parse(str, null, DateTimeStyles.RoundtripKind);
+                result = DateTimeOffset.Parse(str, null, DateTimeStyles.AssumeUniversal);
             }
             return Timestamp.FromDateTimeOffset(result);
         }
@@ -89,10 +89,10 @@ public class TimeStampContractResolver : DefaultContractResolver
 
             var gmt = str.IndexOf(" GMT");
             if (gmt > 0)
-                str = str.Substring(0, gmt + 9);
+                str = str.Substring(0, Math.Min(gmt + 9, str.Length));
             if (!DateTimeOffset.TryParseExact(str, TimeStampContractResolver.DATES_SUPPORTED_FORMATS, CultureInfo.InvariantCulture.DateTimeFormat, DateTimeStyles.AssumeUniversal, out var result))
             {
-                result = DateTimeOffset.Parse(str, null, DateTimeStyles.RoundtripKind);
+                result = DateTimeOffset.Parse(str, null, DateTimeStyles.AssumeUniversal);
             }
             return Timestamp.FromDateTimeOffset(result);
 
