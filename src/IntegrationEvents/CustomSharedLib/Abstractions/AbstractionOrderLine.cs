@@ -24,7 +24,6 @@ namespace BuildingBlocks.ServiceContracts.IntegrationEvents.CustomSharedLib.Abst
         public decimal Qty { get; set; }
 
         [Required]
-        [StringLength(255)]
         public Guid UnitId { get; set; }
 
         public decimal UnitFactor { get; set; }
