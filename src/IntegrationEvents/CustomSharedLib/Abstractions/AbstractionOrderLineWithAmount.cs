@@ -19,7 +19,6 @@ namespace BuildingBlocks.ServiceContracts.IntegrationEvents.CustomSharedLib.Abst
         public virtual decimal NetPrice { get; set; }
 
 
-        [StringLength(255)]
         public virtual Guid? PriceUnitId { get; set; }
 
         public virtual decimal? PriceUnitFactor { get; set; }
