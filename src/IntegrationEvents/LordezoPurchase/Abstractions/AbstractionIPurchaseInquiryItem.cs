@@ -9,7 +9,6 @@ public record AbstractionIPurchaseInquiryItem : AbstractionOrderLineWithAmount
     public override DateTime? SchedualDate { get; set; }
     public override decimal Price { get; set; }
     public override decimal NetPrice { get; set; }
-    [StringLength(255)]
     public override Guid? PriceUnitId { get; set; }
     public override decimal? PriceUnitFactor { get; set; }
     public override decimal Amount { get; set; }
