@@ -8,8 +8,8 @@ namespace BuildingBlocks.ServiceContracts.IntegrationEvents.LordezoPurchase.Abst
 /// </summary>
 public record AbstractionPurchaseOrder : CustomSharedLib.Abstractions.AbstractionOrderWithAmountHeader
 {
-    [MaxLength(250)] public Guid SupplierId { get; set; }
-    public string? PartnerCode { get; set; }
+    public Guid SupplierId { get; set; }
+    [MaxLength(250)] public string? PartnerCode { get; set; }
     public string? ShipmentReference { get; set; }
     public string? SupplierNotes { get; set; }
     public string? OldWarehouseId { get; set; }
