@@ -25,12 +25,11 @@ public record AbstractionSalesOrder : AbstractionOrderWithAmountHeader
     private bool? _proformaCreated = false;
     private DateTime? committedDate;
     /// <summary>
-    /// Readonly and exposed through get-only properties, so these states can't change after
-    /// construction.
+    /// Exposed through read-write properties, so these states can be set and carried.
     /// </summary>
-    private readonly string _invoiceState;
-    private readonly string _deliveryState;
-    private readonly string _paymentState;
+    private string _invoiceState;
+    private string _deliveryState;
+    private string _paymentState;
     private int _deliveries;
     private int _invoices;
     private bool? _canReturn = false;
@@ -127,13 +126,25 @@ public record AbstractionSalesOrder : AbstractionOrderWithAmountHeader
     }
 
     [MaxLength(50)]
-    public string InvoiceState => this._invoiceState;
+    public string InvoiceState
+    {
+        get => this._invoiceState;
+        set => this._invoiceState = value;
+    }
 
     [MaxLength(50)]
-    public string DeliveryState => this._deliveryState;
+    public string DeliveryState
+    {
+        get => this._deliveryState;
+        set => this._deliveryState = value;
+    }
 
     [MaxLength(50)]
-    public string PaymentState => this._paymentState;
+    public string PaymentState
+    {
+        get => this._paymentState;
+        set => this._paymentState = value;
+    }
 
     /// <summary>
     /// Plain ints, so zero rather than null when never set.
