@@ -66,7 +66,7 @@ public record AbstractionSalesOrderItem : AbstractionOrderLineWithAmount
         set => _notes = value;
     }
 
-    [MaxLength(4)]
+    [Range(-999, 9999)]
     public int Reference1
     {
         get => _reference1;
