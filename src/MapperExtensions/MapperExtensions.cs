@@ -176,11 +176,11 @@ public static class MapperExtensions
                 .MapWith(src => (src == null)?null: src.ToString());
 
         config.ForType<Google.Protobuf.WellKnownTypes.Value, int?>()
-                .MapWith(src => src.HasNumberValue ? (int?)Int32.Parse($"{((src.NumberValue))}") : null);
+                .MapWith(src => src.HasNumberValue ? (int?)Convert.ToInt32(src.NumberValue) : null);
 
 
         config.ForType<Google.Protobuf.WellKnownTypes.Value, long?>()
-                .MapWith(src => src.HasNumberValue ? (long?)Int64.Parse($"{((src.NumberValue))}") : null);
+                .MapWith(src => src.HasNumberValue ? (long?)Convert.ToInt64(src.NumberValue) : null);
 
 
         config.ForType<Google.Protobuf.WellKnownTypes.Value, bool?>()
