@@ -243,10 +243,13 @@ public static class SqlReaderExtension
        // The column names and indexes are baked in as constants from this reader's schema, so the
        // lambda is compiled again on every call and cannot be reused for another result set.
        var dataResultList = dataList.Compile().Invoke(reader);
-       foreach (var data in dataResultList)
+       if (Log.IsEnabled(Serilog.Events.LogEventLevel.Debug))
        {
-           // Every row's keys and values are written to the log at Information level.
-           Log.Information("Data Keys: {Keys}, Values: {Values} ", data.Keys.ToArray(), data.Values.ToArray());
+           foreach (var data in dataResultList)
+           {
+               // When Debug level is enabled, each row's keys are written to the log.
+               Log.Debug("Data Keys: {Keys}", data.Keys.ToArray());
+           }
        }
        
        return dataResultList;
