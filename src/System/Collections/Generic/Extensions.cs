@@ -47,9 +47,9 @@ public static class Extensions
                 var arg1 = match.Groups["Where"].Value
                     .TrimStart(InvalidChars)
                     .TrimEnd(InvalidChars);
-                // The trimmed argument must not be empty. An input like "where(())" leaves nothing
-                // after trimming, and then arg1[0] throws IndexOutOfRangeException.
-                arg1 = $"{char.ToUpper(arg1[0])}{arg1.AsSpan(1)}";
+                // The trimmed argument may be empty. An input like "where(())" leaves nothing
+                // after trimming, and then the empty argument is kept as it is.
+                arg1 = arg1.Length == 0 ? arg1 : $"{char.ToUpper(arg1[0])}{arg1.AsSpan(1)}";
                 return "{Where(" + arg1 + ")}";
             }
 
@@ -58,7 +58,7 @@ public static class Extensions
                 var arg1 = match.Groups["Select"].Value
                     .TrimStart(InvalidChars)
                     .TrimEnd(InvalidChars);
-                arg1 = $"{char.ToUpper(arg1[0])}{arg1.AsSpan(1)}";
+                arg1 = arg1.Length == 0 ? arg1 : $"{char.ToUpper(arg1[0])}{arg1.AsSpan(1)}";
                 return "{Select(" + arg1 + ")}";
             }
 
@@ -67,7 +67,7 @@ public static class Extensions
                 var arg1 = match.Groups["vSum"].Value
                     .TrimStart(InvalidChars)
                     .TrimEnd(InvalidChars);
-                arg1 = $"{char.ToUpper(arg1[0])}{arg1.AsSpan(1)}";
+                arg1 = arg1.Length == 0 ? arg1 : $"{char.ToUpper(arg1[0])}{arg1.AsSpan(1)}";
                 return "{Sum(" + arg1 + ")}";
             }
 
@@ -76,7 +76,7 @@ public static class Extensions
                 var arg1 = match.Groups["vMax"].Value
                     .TrimStart(InvalidChars)
                     .TrimEnd(InvalidChars);
-                arg1 = $"{char.ToUpper(arg1[0])}{arg1.AsSpan(1)}";
+                arg1 = arg1.Length == 0 ? arg1 : $"{char.ToUpper(arg1[0])}{arg1.AsSpan(1)}";
                 return "{Max(" + arg1 + ")}";
             }
 
@@ -85,7 +85,7 @@ public static class Extensions
                 var arg1 = match.Groups["vMin"].Value
                     .TrimStart(InvalidChars)
                     .TrimEnd(InvalidChars);
-                arg1 = $"{char.ToUpper(arg1[0])}{arg1.AsSpan(1)}";
+                arg1 = arg1.Length == 0 ? arg1 : $"{char.ToUpper(arg1[0])}{arg1.AsSpan(1)}";
                 return "{Min(" + arg1 + ")}";
             }
 
@@ -94,7 +94,7 @@ public static class Extensions
                 var arg1 = match.Groups["vAverage"].Value
                     .TrimStart(InvalidChars)
                     .TrimEnd(InvalidChars);
-                arg1 = $"{char.ToUpper(arg1[0])}{arg1.AsSpan(1)}";
+                arg1 = arg1.Length == 0 ? arg1 : $"{char.ToUpper(arg1[0])}{arg1.AsSpan(1)}";
                 return "{Average(" + arg1 + ")}";
             }
 
