@@ -363,7 +363,7 @@ public static partial class ExpressionParserExtension
     public static Regex AnyFilterPattern()
     {
         var regex =
-            @"((?<field>(?<field>x\.\w+(\.\w+)?)|(?<field>\w+(\.\w+)?))\s*((?<lt><|\s[lL][tT]\s)|(?<lte>=<|<=|\s[lL][tT][eE]\s)|(?<gt>>|\s[gG][tT]\s)|(?<gte>=>|>=|\s[gG][tT][eE]\s)|(?<eq>:|={1,2}|\s[eE][qQ]\s)|(?<ne>!=|\s[nN][eE]\s)|(?<contains>\s[cC]\s)|(?<startsWith>\s[sS][wW]?\s)|(?<endsWith>\s[eE][wW]?\s)|(?<notContains>\s![cC]\s)|(?<notStartsWith>\s![sS][wW]?\s)|(?<notEndsWith>\s![eE][wW]?\s))\s*((?<valueField>x\.\w+(\.\w+)?)|(?<nil>\W[Nn][Uu][Ll]{1,2})|(?<str>'[^']+')|(?<reqStr>""[^""]+"")|(?<fal>\W[Ff][Aa][Ll][Ss][Ee])|(?<tru>\W[Tt][Rr][Uu][Ee])|(?<digit>-?\d+(\.\d+)?)))|((?<and>&{1,2}|\W[aA][nN][dD]\W)|(?<or>\|{1,2}|\W[oO][rR]\W))|(?<opening>\()|(?<closing>\))";
+            @"((?<field>(?<field>x\.\w+(\.\w+)?)|(?<field>\w+(\.\w+)?))\s*((?<lt><|\s[lL][tT]\s)|(?<lte>=<|<=|\s[lL][tT][eE]\s)|(?<gt>>|\s[gG][tT]\s)|(?<gte>=>|>=|\s[gG][tT][eE]\s)|(?<eq>:|={1,2}|\s[eE][qQ]\s)|(?<ne>!=|\s[nN][eE]\s)|(?<contains>\s[cC]\s)|(?<startsWith>\s[sS][wW]?\s)|(?<endsWith>\s[eE][wW]?\s)|(?<notContains>\s![cC]\s)|(?<notStartsWith>\s![sS][wW]?\s)|(?<notEndsWith>\s![eE][wW]?\s))\s*((?<valueField>x\.\w+(\.\w+)?)|(?<nil>\b[Nn][Uu][Ll]{1,2})|(?<str>'[^']+')|(?<reqStr>""[^""]+"")|(?<fal>\b[Ff][Aa][Ll][Ss][Ee])|(?<tru>\b[Tt][Rr][Uu][Ee])|(?<digit>-?\d+(\.\d+)?)))|((?<and>&{1,2}|\W[aA][nN][dD]\W)|(?<or>\|{1,2}|\W[oO][rR]\W))|(?<opening>\()|(?<closing>\))";
         return new Regex(regex);
     }
 
@@ -863,7 +863,7 @@ public static partial class ExpressionParserExtension
     }
 
     [GeneratedRegex(
-        @"((?<field>(?<field>x\.\w+(\.\w+)?)|(?<field>\w+(\.\w+)?))\s*((?<lt><|\s[lL][tT]\s)|(?<lte>=<|<=|\s[lL][tT][eE]\s)|(?<gt>>|\s[gG][tT]\s)|(?<gte>=>|>=|\s[gG][tT][eE]\s)|(?<eq>:|={1,2}|\s[eE][qQ]\s)|(?<ne>!=|\s[nN][eE]\s)|(?<contains>\s[cC]\s)|(?<startsWith>\s[sS][wW]?\s)|(?<endsWith>\s[eE][wW]?\s)|(?<notContains>\s![cC]\s)|(?<notStartsWith>\s![sS][wW]?\s)|(?<notEndsWith>\s![eE][wW]?\s))\s*((?<valueField>x\.\w+(\.\w+)?)|(?<str>'[^']+')|(?<reqStr>""[^""]+"")|(?<fal>\W[Ff][Aa][Ll][Ss][Ee])|(?<tru>\W[Tt][Rr][Uu][Ee])|(?<digit>\d+(\.\d+)?)))|((?<and>&{1,2}|\W[aA][nN][dD]\W)|(?<or>\|{1,2}|\W[oO][rR]\W))|(?<opening>\()|(?<closing>\))",
+        @"((?<field>(?<field>x\.\w+(\.\w+)?)|(?<field>\w+(\.\w+)?))\s*((?<lt><|\s[lL][tT]\s)|(?<lte>=<|<=|\s[lL][tT][eE]\s)|(?<gt>>|\s[gG][tT]\s)|(?<gte>=>|>=|\s[gG][tT][eE]\s)|(?<eq>:|={1,2}|\s[eE][qQ]\s)|(?<ne>!=|\s[nN][eE]\s)|(?<contains>\s[cC]\s)|(?<startsWith>\s[sS][wW]?\s)|(?<endsWith>\s[eE][wW]?\s)|(?<notContains>\s![cC]\s)|(?<notStartsWith>\s![sS][wW]?\s)|(?<notEndsWith>\s![eE][wW]?\s))\s*((?<valueField>x\.\w+(\.\w+)?)|(?<str>'[^']+')|(?<reqStr>""[^""]+"")|(?<fal>\b[Ff][Aa][Ll][Ss][Ee])|(?<tru>\b[Tt][Rr][Uu][Ee])|(?<digit>\d+(\.\d+)?)))|((?<and>&{1,2}|\W[aA][nN][dD]\W)|(?<or>\|{1,2}|\W[oO][rR]\W))|(?<opening>\()|(?<closing>\))",
         RegexOptions.Compiled)]
     private static partial Regex MyRegex();
 

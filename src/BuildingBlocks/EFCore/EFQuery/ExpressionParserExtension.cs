@@ -65,7 +65,7 @@ public static partial class ExpressionParserExtension
 
     public static readonly Regex FilterParserRegex = MyFilterParserRegex();
 
-    [GeneratedRegex(@"((?<field>(?<field>x\.\w+(\.\w+)?)|(?<field>\w+(\.\w+)?))\s*((?<lt><|\s[lL][tT]\s)|(?<lte>=<|<=|\s[lL][tT][eE]\s)|(?<gt>>|\s[gG][tT]\s)|(?<gte>=>|>=|\s[gG][tT][eE]\s)|(?<eq>:|={1,2}|\s[eE][qQ]\s)|(?<ne>!=|\s[nN][eE]\s)|(?<contains>\s[cC]\s)|(?<startsWith>\s[sS][wW]?\s)|(?<endsWith>\s[eE][wW]?\s)|(?<notContains>\s![cC]\s)|(?<notStartsWith>\s![sS][wW]?\s)|(?<notEndsWith>\s![eE][wW]?\s))\s*((?<valueField>x\.\w+(\.\w+)?)|(?<nil>\W[Nn][Uu][Ll][Ll]?)|(?<str>'[^']+')|(?<reqStr>""[^""]+"")|(?<fal>\W[Ff][Aa][Ll][Ss][Ee])|(?<tru>\W[Tt][Rr][Uu][Ee])|(?<digit>\d+(\.\d+)?)))|((?<and>&{1,2}|[^\w][aA][nN][dD][^\w])|(?<or>\|{1,2}|[^\w][oO][rR][^\w]))|(?<opening>\()|(?<closing>\))",
+    [GeneratedRegex(@"((?<field>(?<field>x\.\w+(\.\w+)?)|(?<field>\w+(\.\w+)?))\s*((?<lt><|\s[lL][tT]\s)|(?<lte>=<|<=|\s[lL][tT][eE]\s)|(?<gt>>|\s[gG][tT]\s)|(?<gte>=>|>=|\s[gG][tT][eE]\s)|(?<eq>:|={1,2}|\s[eE][qQ]\s)|(?<ne>!=|\s[nN][eE]\s)|(?<contains>\s[cC]\s)|(?<startsWith>\s[sS][wW]?\s)|(?<endsWith>\s[eE][wW]?\s)|(?<notContains>\s![cC]\s)|(?<notStartsWith>\s![sS][wW]?\s)|(?<notEndsWith>\s![eE][wW]?\s))\s*((?<valueField>x\.\w+(\.\w+)?)|(?<nil>\b[Nn][Uu][Ll][Ll]?)|(?<str>'[^']+')|(?<reqStr>""[^""]+"")|(?<fal>\b[Ff][Aa][Ll][Ss][Ee])|(?<tru>\b[Tt][Rr][Uu][Ee])|(?<digit>\d+(\.\d+)?)))|((?<and>&{1,2}|[^\w][aA][nN][dD][^\w])|(?<or>\|{1,2}|[^\w][oO][rR][^\w]))|(?<opening>\()|(?<closing>\))",
         RegexOptions.Compiled)]
     private static partial Regex MyFilterParserRegex();
 
@@ -73,7 +73,7 @@ public static partial class ExpressionParserExtension
 
     // ReSharper disable once StringLiteralTypo
     [GeneratedRegex(
-        @"((?<field>(?<field>x\.\w+(\.\w+)?)|(?<field>\w+(\.\w+)?))\s*((?<lt><|\s[lL][tT]\s)|(?<lte>=<|<=|\s[lL][tT][eE]\s)|(?<gt>>|\s[gG][tT]\s)|(?<gte>=>|>=|\s[gG][tT][eE]\s)|(?<eq>:|={1,2}|\s[eE][qQ]\s)|(?<ne>!=|\s[nN][eE]\s)|(?<nin>\s[nN][oO][tT]\s[iI][nN]\s)|(?<in>\s[iI][nN]\s)|(?<contains>\s[cC]\s)|(?<startsWith>\s[sS][wW]?\s)|(?<endsWith>\s[eE][wW]?\s)|(?<notContains>\s![cC]\s)|(?<notStartsWith>\s![sS][wW]?\s)|(?<notEndsWith>\s![eE][wW]?\s))\s*((?<valueField>x\.\w+(\.\w+)?)|(?<nil>\W[Nn][Uu][Ll][Ll]?)|(?<inValues>\[[^\]]+\])|(?<str>'[^']+')|(?<reqStr>""[^""]+"")|(?<fal>\W[Ff][Aa][Ll][Ss][Ee])|(?<tru>\W[Tt][Rr][Uu][Ee])|(?<digit>\d+(\.\d+)?)))|((?<and>&{1,2}|[^\w][aA][nN][dD][^\w])|(?<or>\|{1,2}|[^\w][oO][rR][^\w]))|(?<opening>\()|(?<closing>\))",
+        @"((?<field>(?<field>x\.\w+(\.\w+)?)|(?<field>\w+(\.\w+)?))\s*((?<lt><|\s[lL][tT]\s)|(?<lte>=<|<=|\s[lL][tT][eE]\s)|(?<gt>>|\s[gG][tT]\s)|(?<gte>=>|>=|\s[gG][tT][eE]\s)|(?<eq>:|={1,2}|\s[eE][qQ]\s)|(?<ne>!=|\s[nN][eE]\s)|(?<nin>\s[nN][oO][tT]\s[iI][nN]\s)|(?<in>\s[iI][nN]\s)|(?<contains>\s[cC]\s)|(?<startsWith>\s[sS][wW]?\s)|(?<endsWith>\s[eE][wW]?\s)|(?<notContains>\s![cC]\s)|(?<notStartsWith>\s![sS][wW]?\s)|(?<notEndsWith>\s![eE][wW]?\s))\s*((?<valueField>x\.\w+(\.\w+)?)|(?<nil>\b[Nn][Uu][Ll][Ll]?)|(?<inValues>\[[^\]]+\])|(?<str>'[^']+')|(?<reqStr>""[^""]+"")|(?<fal>\b[Ff][Aa][Ll][Ss][Ee])|(?<tru>\b[Tt][Rr][Uu][Ee])|(?<digit>\d+(\.\d+)?)))|((?<and>&{1,2}|[^\w][aA][nN][dD][^\w])|(?<or>\|{1,2}|[^\w][oO][rR][^\w]))|(?<opening>\()|(?<closing>\))",
         RegexOptions.Compiled)]
     private static partial Regex MyFilterParserRegexV2();
 
@@ -300,7 +300,7 @@ public static partial class ExpressionParserExtension
     public static Regex AnyFilterPatternOld()
     {
         var regex = new Regex(
-            "((?<field>(?<field>x\\.\\w+(\\.\\w+)?)|(?<field>\\w+(\\.\\w+)?))\\s*((?<lt><|\\s[lL][tT]\\s)|(?<lte>=<|<=|\\s[lL][tT][eE]\\s)|(?<gt>>|\\s[gG][tT]\\s)|(?<gte>=>|>=|\\s[gG][tT][eE]\\s)|(?<eq>:|={1,2}|\\s[eE][qQ]\\s)|(?<ne>!=|\\s[nN][eE]\\s)|(?<contains>\\s[cC]\\s)|(?<startsWith>\\s[sS][wW]?\\s)|(?<endsWith>\\s[eE][wW]?\\s)|(?<notContains>\\s![cC]\\s)|(?<notStartsWith>\\s![sS][wW]?\\s)|(?<notEndsWith>\\s![eE][wW]?\\s))\\s*((?<valueField>x\\.\\w+(\\.\\w+)?)|(?<nil>\\s[Nn][Uu][Ll][Ll]?)|(?<str>'[^']+')|(?<reqStr>\"[^\"]+\")|(?<fal>\\W[Ff][Aa][Ll][Ss][Ee])|(?<tru>\\W[Tt][Rr][Uu][Ee])|(?<digit>\\d+(\\.\\d+)?)))|((?<and>&{1,2}|\\W[aA][nN][dD]\\W)|(?<or>\\|{1,2}|\\W[oO][rR]\\W))|(?<opening>\\()|(?<closing>\\))",
+            "((?<field>(?<field>x\\.\\w+(\\.\\w+)?)|(?<field>\\w+(\\.\\w+)?))\\s*((?<lt><|\\s[lL][tT]\\s)|(?<lte>=<|<=|\\s[lL][tT][eE]\\s)|(?<gt>>|\\s[gG][tT]\\s)|(?<gte>=>|>=|\\s[gG][tT][eE]\\s)|(?<eq>:|={1,2}|\\s[eE][qQ]\\s)|(?<ne>!=|\\s[nN][eE]\\s)|(?<contains>\\s[cC]\\s)|(?<startsWith>\\s[sS][wW]?\\s)|(?<endsWith>\\s[eE][wW]?\\s)|(?<notContains>\\s![cC]\\s)|(?<notStartsWith>\\s![sS][wW]?\\s)|(?<notEndsWith>\\s![eE][wW]?\\s))\\s*((?<valueField>x\\.\\w+(\\.\\w+)?)|(?<nil>\\b[Nn][Uu][Ll][Ll]?)|(?<str>'[^']+')|(?<reqStr>\"[^\"]+\")|(?<fal>\\b[Ff][Aa][Ll][Ss][Ee])|(?<tru>\\b[Tt][Rr][Uu][Ee])|(?<digit>\\d+(\\.\\d+)?)))|((?<and>&{1,2}|\\W[aA][nN][dD]\\W)|(?<or>\\|{1,2}|\\W[oO][rR]\\W))|(?<opening>\\()|(?<closing>\\))",
             RegexOptions.Compiled);
         return regex;
     }
