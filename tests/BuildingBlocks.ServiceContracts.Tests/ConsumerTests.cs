@@ -137,5 +137,9 @@ public class ConsumerTests
         Assert.Equal(["acme 1 corr-1"], sp.GetRequiredService<Ran>());
         using var history = new SqliteCommand("select MigrationId from __EFMigrationsHistory", keepAlive);
         Assert.Equal("20250101000000_Carts", history.ExecuteScalar());
+
+        var unreachable = new ApplicationTenantInfo { Id = "t3", Identifier = "gone", ConnectionString = "Data Source=no-such-dir/gone.db" };
+        await Assert.ThrowsAsync<SqliteException>(() => new CartTenantConsumer(new TenantsService(unreachable), sp)
+            .Handle(new TenantCreatedIntegrationEvent("t3", "gone", "Gone", null, null, null, null), new ConsumeContext(headers)));
     }
 }

@@ -32,6 +32,8 @@ public class ConverterTests
             """{"At":"Sun Oct 02 2022 20:13:43 GMT+0430 (Iran Daylight Time)","Day":"2024-03-05","Time":"08:30:00.5"}""", settings);
         Assert.Equal(new DateTime(2022, 10, 2, 15, 43, 43, DateTimeKind.Utc), read.At.ToDateTime());
         Assert.Equal((value.Day, value.Time), (read.Day, read.Time));
+        Assert.Equal(new DateTime(2022, 10, 2, 20, 13, 43, DateTimeKind.Utc),
+            JsonConvert.DeserializeObject<Stamped>("""{"At":"Sun, 02 Oct 2022 20:13:43 GMT"}""", settings).At.ToDateTime());
     }
 
     [Fact]
@@ -42,6 +44,8 @@ public class ConverterTests
         var read = JsonConvert.DeserializeObject<Stamped>("""{"At":"2022-01-09T03:25:28"}""", settings);
 
         Assert.Equal(new DateTime(2022, 1, 9, 3, 25, 28, DateTimeKind.Utc), read.At.ToDateTime());
+        Assert.Equal(new DateTime(2022, 10, 2, 20, 13, 43, DateTimeKind.Utc),
+            JsonConvert.DeserializeObject<Stamped>("""{"At":"Sun, 02 Oct 2022 20:13:43 GMT"}""", settings).At.ToDateTime());
         Assert.StartsWith("""{"At":"2022-01-09 03:25:28",""", JsonConvert.SerializeObject(read, settings));
     }
 }

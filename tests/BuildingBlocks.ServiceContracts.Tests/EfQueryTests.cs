@@ -160,6 +160,7 @@ public class EfQueryTests
         var mapping = new Dictionary<string, string> { ["name"] = "Number" };
 
         Assert.Equal("B-1,C-1", Numbers(orders.ApplyListFilters<ShopOrder, Guid>(filters)));
+        Assert.Equal("B-1,C-1", Numbers(db.Orders.ApplyListFilters<ShopOrder, Guid>(filters)));
         Assert.Equal(4, ((IQueryable<ShopOrder>)db.Set(typeof(ShopOrder))).Count());
         Assert.Equal(["Number", "Qty"], orderKeys.ApplyDynamicFieldMapping(mapping).Keys);
         Assert.Equal("Number", new List<CommonPropOrderV3Dto> { new() { Field = "NAME" } }.ApplyDynamicFieldMappingV3(mapping)[0].Field);

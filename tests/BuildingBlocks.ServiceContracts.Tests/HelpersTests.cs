@@ -68,6 +68,7 @@ public class HelpersTests
         Assert.Equal([1, 3], items.Except([items[1] with { Name = "x" }], f => f.Id).Select(f => f.Id));
         Assert.True(2.In(1, 2));
         Assert.Equal("{Where(Name)} {Sum(Amount)} {Count}", "where(name) sum(amount) count".NormalizeQuery());
+        Assert.Equal("{Where()}", "where( )".NormalizeQuery());
         Assert.Equal("a|b|c", items.Stringify(f => f.Name, "|"));
 
         var parsed = new[] { "1", "x" }.TrySelect(int.Parse).ToList();

@@ -1,6 +1,9 @@
+using System.ComponentModel.DataAnnotations;
+using System.Text.Json;
 using BuildingBlocks.ServiceContracts.IntegrationEvents.Configurations;
 using BuildingBlocks.ServiceContracts.IntegrationEvents.Configurations.Enums;
 using BuildingBlocks.ServiceContracts.IntegrationEvents.GarbedexFinanceIntegration;
+using BuildingBlocks.ServiceContracts.IntegrationEvents.LordezoPurchase.Abstractions;
 using BuildingBlocks.ServiceContracts.IntegrationEvents.LordezoSales.Abstractions;
 using BuildingBlocks.ServiceContracts.IntegrationEvents.LordezoWarehouse;
 
@@ -67,5 +70,23 @@ public class IntegrationEventRecordTests
         Assert.Equal(121m, line.TotalAmount);
         line.VatAmount = null;
         Assert.Equal(100m, line.TotalAmount);
+    }
+
+    [Fact]
+    public void Order_contracts_validate_their_annotations_and_sales_orders_carry_their_states()
+    {
+        static string[] Invalid(object model)
+        {
+            var results = new List<ValidationResult>();
+            Validator.TryValidateObject(model, new ValidationContext(model), results, true);
+            return results.SelectMany(r => r.MemberNames).ToArray();
+        }
+
+        Assert.Empty(Invalid(new AbstractionSalesOrderItem { UnitId = Guid.NewGuid(), PriceUnitId = Guid.NewGuid(), Reference1 = 12 }));
+        Assert.Empty(Invalid(new AbstractionIPurchaseInquiryItem { UnitId = Guid.NewGuid(), PriceUnitId = Guid.NewGuid() }));
+        Assert.Equal(["PartnerCode"], Invalid(new AbstractionPurchaseOrder { SupplierId = Guid.NewGuid(), PartnerCode = new string('p', 251) }).Where(n => n is "PartnerCode" or "SupplierId"));
+
+        var order = JsonSerializer.Deserialize<AbstractionSalesOrder>("""{"InvoiceState":"Invoiced","DeliveryState":"Partly","PaymentState":"Open"}""");
+        Assert.Equal(("Invoiced", "Partly", "Open"), (order.InvoiceState, order.DeliveryState, order.PaymentState));
     }
 }

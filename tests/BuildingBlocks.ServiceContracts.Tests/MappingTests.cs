@@ -57,6 +57,7 @@ public class MappingTests
         Assert.Equal("1970-01-01T00:00:00Z", message.Due);
         Assert.Equal((12.5, view.Id.ToString(), 1.235f), (message.Amount.Value, message.Id, message.Ratio));
         Assert.Equal(3d, message.Data.Fields["qty"].NumberValue);
+        Assert.Equal(2, Value.ForNumber(2.4).Adapt<int?>(config));
         Assert.Equal((12.5m, view.Id, "a"), (back.Amount, back.Id, back.Data["tag"]));
         Assert.Equal(("And", 1), (ruleSet.Condition, ruleSet.Rules.Count));
     }

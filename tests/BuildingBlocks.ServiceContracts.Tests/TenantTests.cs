@@ -56,5 +56,10 @@ public class TenantTests
 
         string[] expected = ["a@a.shop.example.com by Una", "b@b.shop.example.com by Una", "c@c.shop.example.com by Una"];
         Assert.Equal(expected, parallel ? results.Order() : results);
+        await Assert.ThrowsAsync<InvalidOperationException>(async () =>
+        {
+            await foreach (var _ in sp.DoForAllTenantsGroupAsync((_, tenant) =>
+                               tenant.Identifier == "b" ? throw new InvalidOperationException() : Task.FromResult(tenant.Identifier), enableParallel: parallel)) { }
+        });
     }
 }
