@@ -86,7 +86,7 @@ public class CompareValidationFuncAttribute<TSource, TRequest> : Attribute
     /// <summary>
     /// Walks the chain from f; a null anywhere returns null, and an empty chain returns null.
     /// </summary>
-    private static object? GetValue(List<PropertyInfo> sprop, object f, string foo = "f")
+    private static object? GetValue(List<PropertyInfo> sprop, object f, string argumentName = "f")
     {
         var compare = sprop.FirstOrDefault()?.GetValue(f);
 

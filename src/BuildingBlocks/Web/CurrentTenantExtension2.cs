@@ -96,10 +96,6 @@ public static class CurrentTenantExtension2
             {
                 // Ignore
             }
-            catch (Exception)
-            {
-                throw;
-            }
         });
 
         // Run the producer tasks in background

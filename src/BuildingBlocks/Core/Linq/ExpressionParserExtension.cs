@@ -17,7 +17,7 @@ namespace BuildingBlocks.Core.Linq;
 
 public static partial class ExpressionParserExtension
 {
-    static readonly Regex _reqex = MyRegex();
+    static readonly Regex _filterParserRegex = MyFilterParserRegex();
 
     /// <summary>
     /// ParserFilterExpression tokenizes with this field, and the field is built from
@@ -865,7 +865,7 @@ public static partial class ExpressionParserExtension
     [GeneratedRegex(
         @"((?<field>(?<field>x\.\w+(\.\w+)?)|(?<field>\w+(\.\w+)?))\s*((?<lt><|\s[lL][tT]\s)|(?<lte>=<|<=|\s[lL][tT][eE]\s)|(?<gt>>|\s[gG][tT]\s)|(?<gte>=>|>=|\s[gG][tT][eE]\s)|(?<eq>:|={1,2}|\s[eE][qQ]\s)|(?<ne>!=|\s[nN][eE]\s)|(?<contains>\s[cC]\s)|(?<startsWith>\s[sS][wW]?\s)|(?<endsWith>\s[eE][wW]?\s)|(?<notContains>\s![cC]\s)|(?<notStartsWith>\s![sS][wW]?\s)|(?<notEndsWith>\s![eE][wW]?\s))\s*((?<valueField>x\.\w+(\.\w+)?)|(?<str>'[^']+')|(?<reqStr>""[^""]+"")|(?<fal>\b[Ff][Aa][Ll][Ss][Ee])|(?<tru>\b[Tt][Rr][Uu][Ee])|(?<digit>\d+(\.\d+)?)))|((?<and>&{1,2}|\W[aA][nN][dD]\W)|(?<or>\|{1,2}|\W[oO][rR]\W))|(?<opening>\()|(?<closing>\))",
         RegexOptions.Compiled)]
-    private static partial Regex MyRegex();
+    private static partial Regex MyFilterParserRegex();
 
     [GeneratedRegex(
         "(?<logic>(?<and>&{1,2}|\\b[aA][nN][dD]\\b)|(?<or>\\|{1,2}|\\b[oO][rR]\\b))|(?<not>(\\b)[nN][oO][tT]\\b)|(?<opening>\\()|(?<closing>\\))|(?<operation>(?<lt><|\\b[lL][tT]\\b)|(?<lte>=<|<=|\\b[lL][tT][eE]\\b)|(?<gt>>|\\b[gG][tT]\\b)|(?<gte>=>|>=|\\b[gG][tT][eE]\\b)|(?<eq>:|={1,2}|\\b[eE][qQ]\\b)|(?<ne>!=|\\b[nN][eE]\\b)|(?<nin>\\b[nN][iI][nN]\\b)|(?<in>\\b[iI][nN]\\b)|(?<contains>\\b[cC]\\b)|(?<startsWith>\\b[sS][wW]?\\b)|(?<endsWith>\\b[eE][wW]?\\b)|(?<notContains>\\b![cC]\\b)|(?<notStartsWith>\\b![sS][wW]?\\b)|(?<notEndsWith>\\b![eE][wW]?\\b))|(?<rightValue>(?<nil>\\b[Nn][Uu][Ll][Ll]?\\b)|(?<inValues>\\[[^\\]]+\\])|(?<str>(?<=').+(?=[^\\\\]?'))|(?<reqStr>(?<=\").+(?=[^\\\\]?\"))|(?<fal>\\b[Ff][Aa][Ll][Ss][Ee]\\b)|(?<tru>\\b[Tt][Rr][Uu][Ee]\\b)|(?<digit>\\d+(\\.\\d+)?))|(?<field>(?<field>\\bx(\\.\\w+){1,}\\b)|(?<field>\\b\\w[\\.\\w]+\\b))|(?<math>(?<add>\\+)|(?<mal>\\*)|(?<sub>-)|(?<divided>/)|(?<colCase>\\?{2}))",
@@ -1134,11 +1134,11 @@ public static partial class ExpressionParserExtension
             variables.Select(e => $"(?<{e}Var>{e}" + @"\.\w+(\.\w+)?"));
         // Alternation order matters: str is tried first and is greedy ('.*'), so everything from
         // the first to the last quote in the input becomes a single string token.
-        var ss = new Regex(
+        var regex = new Regex(
             "((?<str>'.*')|(?<fal>FALSE)|(?<tru>TRUE)|(?<colCase>\\?{2})|(?<digit>\\d+(\\.\\d+)?)|(?<add>\\+)|(?<mal>\\*)|(?<opening>\\()|(?<sub>-)|(?<closing>\\))|(?<divided>/)|" +
             vars +
             "))");
-        return ss;
+        return regex;
     }
 
     public static Regex GetAggregatorPattern()
@@ -1153,16 +1153,16 @@ public static partial class ExpressionParserExtension
     [GeneratedRegex(
         "((?<str>'.*')|(?<fal>FALSE)|(?<tru>TRUE)|(?<colCase>\\?{2})|(?<digit>\\d+(\\.\\d+)?)|(?<add>\\+)|(?<mal>\\*)|(?<opening>\\()|(?<sub>-)|(?<closing>\\))|(?<divided>/)|(?<xVar>x\\.\\w+(\\.\\w+)?))",
         RegexOptions.Compiled)]
-    private static partial Regex MyRegex1();
+    private static partial Regex XvarSelectionRegex();
 
-    public static readonly Regex AggregatorPattern = MyRegex2();
+    public static readonly Regex AggregatorPattern = AggregatorRegex();
 
     public static readonly Regex AggregatorVersion2Pattern = GroupByV3Regex();
 
     [GeneratedRegex(
         "(?<Where>[Ww]here\\([^\\),]+\\))|(?<Select>[Ss]elect\\([^\\),]+\\))|((?<vSum>[Ss]u2m\\([^\\),]+\\))|(?<vMax>[Mm]a2x\\([^\\),]+\\))|(?<vMin>[Mm]i2n\\([^\\),]+\\))|(?<vAverage>[Aa]v2erage\\([^\\),]+\\))|(?<Sum>[Ss]um)|(?<Max>[Mm]ax)|(?<Min>[Mm]in)|(?<Average>[Aa]verage)|(?<Count>[Cc]ount))",
         RegexOptions.Compiled)]
-    private static partial Regex MyRegex2();
+    private static partial Regex AggregatorRegex();
 
     /// <summary>
     /// Look-behind and look-ahead capture only the argument text, without the function name or
@@ -1179,7 +1179,7 @@ public static partial class ExpressionParserExtension
     private static partial Regex GroupByV2Regex();
 
 
-    public static readonly Regex XvarSelectionPattern = MyRegex1();
+    public static readonly Regex XvarSelectionPattern = XvarSelectionRegex();
 
     /// <summary>
     /// Function keywords match only when followed by "(". Bare Sum/Max/Min/Average are kept apart
@@ -2337,9 +2337,9 @@ public static partial class ExpressionParserExtension
                             // A non-null result of ParseSelectExpression is always a lambda, so
                             // the element type comes from its body. The lambda is passed to Select
                             // as it is.
-                            if (select is LambdaExpression temp)
+                            if (select is LambdaExpression lambda)
                             {
-                                selectType = temp.Body.Type;
+                                selectType = lambda.Body.Type;
                             }
 
                             body = Expression.Call(

@@ -1101,7 +1101,7 @@ public static partial class ExpressionParserExtension
     /// aggregator in Enumerable.Select using the first let variable as the lambda parameter.
     /// Returns null when nothing matches, and the unchanged aggregator when no operand is found.
     /// </summary>
-    private static Expression? expeSelect(MyExpItem expItem, Dictionary<string, ParameterExpression> letVariables,
+    private static Expression? ParseSelectAggregator(AggregateToken expItem, Dictionary<string, ParameterExpression> letVariables,
         Type originalType, Expression aggregator)
     {
         var patternAggregate = AnyAggregate(letVariables.Keys.ToArray());
@@ -1354,7 +1354,7 @@ public static partial class ExpressionParserExtension
 
             var expItems = matches.Where(e => e.Success)
                 .SelectMany(e => e.Groups.Values.Where(x => x.Success && x.Name != "1" && x.Name != "0" && x.Name != "2"))
-                .Select(e => new MyExpItem
+                .Select(e => new AggregateToken
                 {
                     Index = e.Index,
                     Length = e.Length,
@@ -1414,7 +1414,7 @@ public static partial class ExpressionParserExtension
                         break;
                     }
                     case select:
-                        aggregator = expeSelect(item, letVariables, originalType, aggregator) ?? aggregator;
+                        aggregator = ParseSelectAggregator(item, letVariables, originalType, aggregator) ?? aggregator;
                         break;
                     case sum:
                     case max:
@@ -1481,7 +1481,7 @@ public static partial class ExpressionParserExtension
     /// Token record for the aggregate parser. Name is the group name with any "Var" suffix removed,
     /// and Value is the matched text.
     /// </summary>
-    protected internal class MyExpItem
+    protected internal class AggregateToken
     {
         public virtual required int Index { get; set; }
 
