@@ -38,8 +38,8 @@ public class MetadataExtractor
         catch (FileNotFoundException)
         {
             Console.WriteLine("crossServiceRelations.json not found, using default configuration.");
-            // Without the file only metadata from attributes and EF foreign keys is returned.
-            manualCfg = new CrossServiceConfig();
+            // Without the file the empty configuration above stays, so only metadata from
+            // attributes and EF foreign keys is returned.
         }
         catch (JsonException ex)
         {
