@@ -76,4 +76,25 @@ public class DynamicGroupByTests
         Assert.Equal("1,10,1;3,60,2;5,30,1", Rows(rows, "Qty", "Total", "Count"));
         Assert.Equal("1,10;3,60;5,30", Rows(olderRows, "Qty", "Total"));
     }
+
+    [Fact]
+    public void Group_paths_where_and_select_keep_inner_segments_that_end_in_the_let_name()
+    {
+        using var connection = new SqliteConnection("DataSource=:memory:");
+        using var db = SalesContext.Seeded(connection);
+        var spec = new Dictionary<string, object>
+        {
+            ["groupBy"] = new Dictionary<string, object> { ["Size"] = "r.Customer.Length" },
+            ["expression"] = new Dictionary<string, object> { ["Named"] = "where(r.Customer.Length > 2) count", ["Letters"] = "Select(r.Customer.Length) Sum" },
+            ["let"] = new Dictionary<string, object> { ["r"] = "Sale" }
+        };
+        var expando = new ExpandoObject();
+        foreach (var (key, value) in spec)
+            ((IDictionary<string, object>)expando)[key] = value;
+
+        Assert.Equal("3,4", Rows(Sale.All().AsQueryable().CreateGroupByExpressionV8(spec, "r"), "Size", "Named"));
+        Assert.Equal("3,4,12", Rows(Sale.All().AsQueryable().CreateGroupByExpression(spec, "r"), "Size", "Named", "Letters"));
+        Assert.Equal("3,4", Rows(ExpressionParserExtension.CreateGroupByExpressionV7(db, expando).ToList(), "Size", "Named"));
+        Assert.Equal("3,4,12", Rows(ExpressionParserExtension.CreateGroupByExpression(db, expando).ToList(), "Size", "Named", "Letters"));
+    }
 }

@@ -20,6 +20,8 @@ public record Sale : Aggregate<int>
     ];
 }
 
+public record Parcel(string Box);
+
 public class DynamicLinqTests
 {
     private static string Ids(Expression<Func<Sale, bool>> predicate) =>
@@ -92,5 +94,16 @@ public class DynamicLinqTests
 
         Assert.Equal(7.0, compiled.DynamicInvoke(Sale.All()[2]));
         Assert.Equal(0.0, compiled.DynamicInvoke(Sale.All()[1]));
+    }
+
+    [Fact]
+    public void Text_filters_keep_inner_segments_that_end_in_x()
+    {
+        var parcels = new[] { new Parcel("crate"), new Parcel("bag") }.AsQueryable();
+        var core = (Expression<Func<Parcel, bool>>)ExpressionParserExtension.ParserFilterExpression(typeof(Parcel), "x.Box.Length > 3");
+        var ef = BuildingBlocks.EFCore.EFQuery.ExpressionParserExtension.ParserFilterExpression<Parcel>("x.Box.Length > 3");
+
+        Assert.Equal("crate", parcels.Where(core).Single().Box);
+        Assert.Equal("crate", parcels.Where(ef).Single().Box);
     }
 }

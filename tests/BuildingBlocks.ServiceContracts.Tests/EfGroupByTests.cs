@@ -39,4 +39,24 @@ public class EfGroupByTests
 
         Assert.Equal("1:1:10,3:1:30,5:2:55", string.Join(",", rows.OrderBy(r => r["Qty"]).Select(r => $"{r["Qty"]}:{r["n"]}:{r["total"]}")));
     }
+
+    [Fact]
+    public void Struct_group_by_keeps_inner_path_segments_that_end_in_the_let_name()
+    {
+        ExpressionParserExtension.InitExpressionParserExtension(typeof(ShopOrder).Assembly);
+        using var db = ShopDb.Seeded();
+        var spec = new Struct
+        {
+            Fields =
+            {
+                ["groupBy"] = Fields(("Size", "r.Number.Length")),
+                ["let"] = Fields(("r", "ShopOrder")),
+                ["expression"] = Fields(("n", "where(r.Number.Length > 2 and r.Qty > 2) count"), ("chars", "Select(r.Number.Length) Sum"))
+            }
+        };
+
+        var row = Assert.Single(ExpressionParserExtension.CreateGroupByExpression(db, spec)!.Cast<Dictionary<string, object>>().ToList());
+
+        Assert.Equal("3:3:12", $"{row["Size"]}:{row["n"]}:{row["chars"]}");
+    }
 }

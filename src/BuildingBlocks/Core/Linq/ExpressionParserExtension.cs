@@ -590,7 +590,7 @@ public static partial class ExpressionParserExtension
                 // after the "x." prefix is Pascal-cased, so "x.customer.age" reads Customer.Age.
                 case valueField:
                 {
-                    var property = item.Value.Replace("x.", "");
+                    var property = Regex.Replace(item.Value, @"\bx\.", "");
                     if (property.Contains('.'))
                     {
                         var properties = property.Split('.');
@@ -615,7 +615,7 @@ public static partial class ExpressionParserExtension
                 // its type.
                 case field:
                 {
-                    body = item.Value.Replace("x.", "").Split('.')
+                    body = Regex.Replace(item.Value, @"\bx\.", "").Split('.')
                         .Aggregate<string, Expression>(parameter, Expression.Property);
 
                     postfix.Add(body);
@@ -1270,7 +1270,7 @@ public static partial class ExpressionParserExtension
         {
             // The variable prefix is removed, and each remaining segment is Pascal-cased. For
             // example, "x.customer.name" binds let.Customer.Name.
-            var ids = gb.Value.Replace(letKey + ".", "");
+            var ids = Regex.Replace(gb.Value, $@"\b{letKey}\.", "");
 
             if (ids.Contains('.'))
             {
@@ -1364,8 +1364,8 @@ public static partial class ExpressionParserExtension
                         {
                             // The filter parser expects the "x." prefix, so the let variable
                             // prefix is rewritten to it.
-                            var dependLet = item.Value.Replace("where(", "").Replace("Where(", "").TrimEnd(')')
-                                .Replace(letKey + @".", "x.");
+                            var dependLet = Regex.Replace(item.Value.Replace("where(", "").Replace("Where(", "").TrimEnd(')'),
+                                $@"\b{letKey}\.", "x.");
                             var lambda = ParserFilterExpression(letType, dependLet);
                             if (lambda == null)
                             {
@@ -1702,7 +1702,7 @@ public static partial class ExpressionParserExtension
         var param = Expression.Parameter(typeof(IEnumerable<>).MakeGenericType(let.Type), letKeyString);
         foreach (var gb in groupByValues)
         {
-            var ids = gb.Value.Replace(letKey + ".", "");
+            var ids = Regex.Replace(gb.Value, $@"\b{letKey}\.", "");
 
             if (ids.Contains('.'))
             {
@@ -1792,9 +1792,8 @@ public static partial class ExpressionParserExtension
                     {
                         case where:
                         {
-                            var dependLet = expressionAggregatorItem.Value
-                                .Replace("where(", "").Replace("Where(", "").TrimEnd(')')
-                                .Replace(letKey + @".", "x.");
+                            var dependLet = Regex.Replace(expressionAggregatorItem.Value
+                                .Replace("where(", "").Replace("Where(", "").TrimEnd(')'), $@"\b{letKey}\.", "x.");
 
                             var lambda = ParserFilterExpression(letType, dependLet);
                             if (lambda == null)
@@ -2228,7 +2227,7 @@ public static partial class ExpressionParserExtension
         var param = Expression.Parameter(typeof(IEnumerable<>).MakeGenericType(let.Type), letKeyString);
         foreach (var gb in groupBy)
         {
-            var ids = gb.Value.Replace(letKey + ".", "");
+            var ids = Regex.Replace(gb.Value, $@"\b{letKey}\.", "");
 
             if (ids.Contains('.'))
             {
@@ -2307,7 +2306,7 @@ public static partial class ExpressionParserExtension
                         case vWhere:
                         {
                             Log.Debug("where {DataSelector}", item.Value);
-                            var dependLet = item.Value.Replace(letKey + @".", "x.");
+                            var dependLet = Regex.Replace(item.Value, $@"\b{letKey}\.", "x.");
                             var lambda = ParserFilterExpression(letType, dependLet);
                             if (lambda == null)
                             {
@@ -2685,7 +2684,7 @@ public static partial class ExpressionParserExtension
         var param = Expression.Parameter(typeof(IEnumerable<>).MakeGenericType(let.Type), letKeyString);
         foreach (var gb in groupBy)
         {
-            var ids = gb.Value.Replace(letKey + ".", "");
+            var ids = Regex.Replace(gb.Value, $@"\b{letKey}\.", "");
 
             if (ids.Contains('.'))
             {
@@ -2766,7 +2765,7 @@ public static partial class ExpressionParserExtension
                     {
                         case vWhere:
                         {
-                            var dependLet = item.Value.Replace(letKey + @".", "x.");
+                            var dependLet = Regex.Replace(item.Value, $@"\b{letKey}\.", "x.");
                             var lambda = ParserFilterExpression(letType, dependLet);
                             if (lambda == null)
                             {
@@ -3245,7 +3244,7 @@ public static partial class ExpressionParserExtension
                     {
                         // Tokens for a variable other than this selector's are ignored. Only the
                         // matching variable's properties become operands.
-                        var property = selectItem.Value.Replace(selectItem.Name + ".", "");
+                        var property = Regex.Replace(selectItem.Value, $@"\b{selectItem.Name}\.", "");
 
                         if (!variable.Equals(selectItem.Name))
                         {

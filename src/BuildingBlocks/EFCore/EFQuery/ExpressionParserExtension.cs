@@ -562,7 +562,7 @@ public static partial class ExpressionParserExtension
                 {
                     // valueField paths are Pascalized segment by segment, so "x.asset.cost"
                     // resolves to Asset.Cost.
-                    var pr = item.Value.Replace("x.", "");
+                    var pr = Regex.Replace(item.Value, @"\bx\.", "");
                     if (pr.Contains("."))
                     {
                         var properties = pr.Split('.');
@@ -584,7 +584,7 @@ public static partial class ExpressionParserExtension
                 case field:
                     // Unlike valueField, field segments are used exactly as written, with no
                     // Pascalize. They must match the property names' case.
-                    ex = item.Value.Replace("x.", "").Split('.').Aggregate((Expression)letVariables["x"],
+                    ex = Regex.Replace(item.Value, @"\bx\.", "").Split('.').Aggregate((Expression)letVariables["x"],
                         Expression.Property);
                     postfix.Add(ex);
                     break;
@@ -986,7 +986,7 @@ public static partial class ExpressionParserExtension
                         {
                             // Group names equal let-variable keys after "Var" is stripped. The
                             // variable prefix is removed so only the property path remains.
-                            var pr = item.Value.Replace(item.Name + ".", "");
+                            var pr = Regex.Replace(item.Value, $@"\b{item.Name}\.", "");
 
                             // Tokens that name an unknown variable add no operand. This leaves the
                             // operators around them without an operand.
@@ -1170,7 +1170,7 @@ public static partial class ExpressionParserExtension
                         break;
                     default:
                     {
-                        var pr = item.Value.Replace(item.Name + ".", "");
+                        var pr = Regex.Replace(item.Value, $@"\b{item.Name}\.", "");
 
                         // Unknown variable tokens are skipped and add no operand.
                         if (!letVariables.ContainsKey(item.Name)) continue;
@@ -1281,7 +1281,7 @@ public static partial class ExpressionParserExtension
         {
             // Group paths are relative to the let variable: "y.Tag.Id" with let name y resolves to
             // param.Tag.Id, with each segment Pascalized.
-            var pr = path.Replace(letName + ".", "");
+            var pr = Regex.Replace(path, $@"\b{letName}\.", "");
             if (pr.Contains('.'))
             {
                 var properties = pr.Split('.');
@@ -1405,8 +1405,8 @@ public static partial class ExpressionParserExtension
                         // The where text is rewritten so that the let name becomes "x.", the
                         // parameter name ParserFilterExpression expects.
                         var predicate = ParserFilterExpression(originalType,
-                            item.Value.Replace("where(", "").Replace("Where(", "").TrimEnd(')')
-                                .Replace(letName + '.', "x."));
+                            Regex.Replace(item.Value.Replace("where(", "").Replace("Where(", "").TrimEnd(')'),
+                                $@"\b{letName}\.", "x."));
                         if (predicate == null) continue;
 
                         aggregator = Expression.Call(WhereFunction.MakeGenericMethod(originalType), aggregator,
