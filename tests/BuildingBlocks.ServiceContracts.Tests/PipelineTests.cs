@@ -129,11 +129,9 @@ public class CartHandlers(CartDb db) : IRequestHandler<CreateCart, CartDto>, IRe
 
 public class CustomerLookup : IEfLookupRequest<CreateCart>
 {
-    public Task<CreateCart> RequestHandle(CreateCart request, CancellationToken cancellationToken = default)
-    {
-        request.CustomerName = "Customer " + request.CustomerId;
-        return Task.FromResult(request);
-    }
+    /// <summary> Returns a new request rather than changing the one it is given. </summary>
+    public Task<CreateCart> RequestHandle(CreateCart request, CancellationToken cancellationToken = default) =>
+        Task.FromResult(request with { CustomerName = "Customer " + request.CustomerId });
 }
 
 public class PlainCartLookup : ILookupRequest<CreateCart>

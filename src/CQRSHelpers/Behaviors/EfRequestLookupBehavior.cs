@@ -33,6 +33,7 @@ public class EfRequestLookupBehavior<TRequest, TResponse> : IPipelineBehavior<TR
         }
 
         var orderedLookup = _lookupPolicies.OrderBy(e => e.Order).ToList();
+        var givenRequest = request;
 
         foreach (var lookupRequest in orderedLookup.OrderBy(e => e.Order))
         {
@@ -40,6 +41,12 @@ public class EfRequestLookupBehavior<TRequest, TResponse> : IPipelineBehavior<TR
             // changes and the handler gets the last result.
             request = await lookupRequest.RequestHandler(request, cancellationToken);
         }
+
+        // next() hands the handler the request this behaviour was given, so a new instance that a
+        // policy returned is copied onto it.
+        if (!ReferenceEquals(request, givenRequest))
+            foreach (var property in typeof(TRequest).GetProperties().Where(p => p.CanWrite))
+                property.SetValue(givenRequest, property.GetValue(request));
 
         var response = await next();
         _logger.LogDebug("Lookup response for {TRequest} with lookup done", typeof(TRequest).FullName);
