@@ -85,6 +85,7 @@ public class EfQueryTests
         Assert.Equal(("A-1", 1), (aliased.Code, aliased.Count));
         Assert.Equal("north", runtime[0].GetType().GetProperty("Area")!.GetValue(runtime[0]));
         Assert.Equal(new object[] { "C-1", 7 }, (object[])runtime[3].GetType().GetProperty("Pair")!.GetValue(runtime[3]));
+        Assert.True(runtime[0].GetType().Assembly.IsCollectible);
     }
 
     [Fact]

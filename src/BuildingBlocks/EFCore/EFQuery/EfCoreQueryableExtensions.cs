@@ -292,12 +292,12 @@ public static class EfCoreQueryableExtensions
         string classDynamicModule = "MainModule",
         bool forceMapObjectTarget = false)
     {
-        // Each call defines a new assembly that can run but not be saved. The base type is object,
-        // and tInhiritFrom is implemented only when it is an interface. Otherwise it is ignored as
-        // a base.
+        // Each call defines a new collectible assembly that can run but not be saved, so it is
+        // released once nothing uses its type. The base type is object, and tInhiritFrom is
+        // implemented only when it is an interface. Otherwise it is ignored as a base.
         var typeBuilder = AssemblyBuilder.DefineDynamicAssembly(
                 new AssemblyName(assemblyDynamicName),
-                AssemblyBuilderAccess.Run)
+                AssemblyBuilderAccess.RunAndCollect)
             .DefineDynamicModule(classDynamicModule)
             .DefineType(classDynamicName, TypeAttributes.Public,
                 null, tInhiritFrom.IsInterface ? [tInhiritFrom] : null);
@@ -347,7 +347,7 @@ public static class EfCoreQueryableExtensions
     {
         var typeBuilder = AssemblyBuilder.DefineDynamicAssembly(
                 new AssemblyName(assemblyDynamicName),
-                AssemblyBuilderAccess.Run)
+                AssemblyBuilderAccess.RunAndCollect)
             .DefineDynamicModule(classDynamicModule)
             .DefineType(classDynamicName, TypeAttributes.Public,
                 null, tInhiritFrom.IsInterface ? [tInhiritFrom] : null);
