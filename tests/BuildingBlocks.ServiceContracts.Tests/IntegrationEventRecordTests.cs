@@ -1,8 +1,11 @@
 using System.ComponentModel.DataAnnotations;
+using System.Reflection;
 using System.Text.Json;
+using BuildingBlocks.EventBus.Attr;
 using BuildingBlocks.ServiceContracts.IntegrationEvents.Configurations;
 using BuildingBlocks.ServiceContracts.IntegrationEvents.Configurations.Enums;
 using BuildingBlocks.ServiceContracts.IntegrationEvents.GarbedexFinanceIntegration;
+using BuildingBlocks.ServiceContracts.IntegrationEvents.LordezoHR.JobTitle;
 using BuildingBlocks.ServiceContracts.IntegrationEvents.LordezoPurchase.Abstractions;
 using BuildingBlocks.ServiceContracts.IntegrationEvents.LordezoSales.Abstractions;
 using BuildingBlocks.ServiceContracts.IntegrationEvents.LordezoWarehouse;
@@ -88,5 +91,19 @@ public class IntegrationEventRecordTests
 
         var order = JsonSerializer.Deserialize<AbstractionSalesOrder>("""{"InvoiceState":"Invoiced","DeliveryState":"Partly","PaymentState":"Open"}""");
         Assert.Equal(("Invoiced", "Partly", "Open"), (order.InvoiceState, order.DeliveryState, order.PaymentState));
+    }
+
+    [Fact]
+    public void Each_event_has_its_own_name_and_a_deleted_requirement_carries_its_description()
+    {
+        var shared = typeof(AbstractionSalesOrder).Assembly.GetTypes()
+            .Select(t => t.GetCustomAttribute<EventNameAttribute>(false)?.Name).Where(n => n != null)
+            .GroupBy(n => n).Where(g => g.Count() > 1).Select(g => g.Key);
+        var created = new JobTitleRequirementsAndSkillsCreatedIntegrationEvent(Guid.NewGuid(), Guid.NewGuid(), "Forklift licence");
+
+        var deleted = JsonSerializer.Deserialize<JobTitleRequirementsAndSkillsDeletedIntegrationEvent>(JsonSerializer.Serialize(created));
+
+        Assert.Empty(shared);
+        Assert.Equal((created.Id, created.JobTitleId, "Forklift licence"), (deleted.Id, deleted.JobTitleId, deleted.Description));
     }
 }

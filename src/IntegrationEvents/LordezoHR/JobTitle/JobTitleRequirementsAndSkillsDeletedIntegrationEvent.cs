@@ -8,4 +8,4 @@ namespace BuildingBlocks.ServiceContracts.IntegrationEvents.LordezoHR.JobTitle;
 /// events' names.
 /// </summary>
 [EventName("LordezoHR." + nameof(JobTitleRequirementsAndSkillsDeletedIntegrationEvent))]
-public record JobTitleRequirementsAndSkillsDeletedIntegrationEvent(Guid Id, Guid JobTitleId, string itemId, string itemDesc, long quantity, string quantityUnitId, decimal price, string priceUnitId, decimal amount, string warehouseId, bool? isPercentageDiscount, double? discountValue, double? discountTotal, string vatCodeId, double? vatAmount, DateTime? expectedDeliveryDate, double? vatValue) : IntegrationEvent;
+public record JobTitleRequirementsAndSkillsDeletedIntegrationEvent(Guid Id, Guid JobTitleId, string Description) : IntegrationEvent;

@@ -6,7 +6,7 @@ namespace BuildingBlocks.ServiceContracts.IntegrationEvents.RewardAndRecognition
 /// <summary>
 /// Carries only the id and badge name, with no bucket, performance or multiplier values.
 /// </summary>
-[EventNameAttribute("CyvavoRewardAndRecognition.RewardPlansCreatedIntegrationEvent")]
+[EventNameAttribute("CyvavoRewardAndRecognition.RecognitionsbadgesCreatedIntegrationEvent")]
 public record RewardPlansCreatedIntegrationEvent(
     string Id, 
     string BadgeName) : IntegrationEvent;

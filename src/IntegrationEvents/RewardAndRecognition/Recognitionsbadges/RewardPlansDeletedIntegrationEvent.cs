@@ -6,7 +6,7 @@ namespace BuildingBlocks.ServiceContracts.IntegrationEvents.RewardAndRecognition
 /// <summary>
 /// Only the id and badge name are sent, so consumers receive no other badge details.
 /// </summary>
-[EventNameAttribute("CyvavoRewardAndRecognition.RewardPlansDeletedIntegrationEvent")]
+[EventNameAttribute("CyvavoRewardAndRecognition.RecognitionsbadgesDeletedIntegrationEvent")]
 public record RewardPlansDeletedIntegrationEvent(
     string Id,
     string BadgeName) : IntegrationEvent;

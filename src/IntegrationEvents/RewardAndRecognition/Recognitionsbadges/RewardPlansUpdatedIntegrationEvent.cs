@@ -7,7 +7,7 @@ namespace BuildingBlocks.ServiceContracts.IntegrationEvents.RewardAndRecognition
 /// <summary>
 /// Subscribers match on this name, not the type name, so keep it when renaming the record.
 /// </summary>
-[EventName("CyvavoRewardAndRecognition.RewardPlansUpdatedIntegrationEvent")]
+[EventName("CyvavoRewardAndRecognition.RecognitionsbadgesUpdatedIntegrationEvent")]
 public record RewardPlansUpdatedIntegrationEvent(
 	string Id,
 	string BadgeName) : IntegrationEvent;
